@@ -1,0 +1,31 @@
+namespace pelbeVo
+{
+	using Xamarin.Forms;
+	using Xamarin.Forms.Xaml;
+	
+	[XamlCompilationAttribute(XamlCompilationOptions.Compile)]
+	public partial class ERPPage : global::Xamarin.Forms.ContentPage
+	{
+		public ERPPage ()
+		{
+			this.InitializeComponent ();
+			var url = "https://erp-portal.example/";
+			WebView.Source= url;
+		}
+
+		protected override void OnAppearing()
+		{
+			base.OnAppearing();
+			syncIndicator.IsRunning = true;
+			// The overlay grid's visibility is bound to this, so the dimmed shim shows with it.
+			syncIndicator.IsVisible = true;
+		}
+
+		public void OnNavigated(object sender, WebNavigatedEventArgs e)
+		{
+			syncIndicator.IsRunning = false;
+			// This also hides the bound overlay.
+			syncIndicator.IsVisible = false;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System.CodeDom.Compiler;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace pelbeVo{
+	[XamlFilePath("Views\\Ecommerce\\ProductOrderPage.xaml")]
+	public partial class ProductOrderPage : ContentPage{
+		public ProductOrderPage ()
+		{
+			// Loads the order form from the XAML; without it the page stays blank.
+			InitializeComponent ();
+		}
+	}
+}

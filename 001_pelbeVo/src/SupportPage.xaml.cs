@@ -1,0 +1,34 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Newtonsoft.Json;
+
+namespace pelbeVo
+{
+    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
+    public partial class SupportPage : ContentPage
+    {
+        public SupportPage()
+        {
+            InitializeComponent();
+            string supportUrl = "https://intranet.example/sites/company/SitePages/Support.aspx";
+            WebView.Source = supportUrl;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            syncIndicator.IsRunning = true;
+            syncIndicator.IsVisible = true;
+        }
+
+        /// <summary>
+        /// Navigated also fires when loading fails, so the overlay clears either way.
+        /// </summary>
+        public void OnNavigated(object sender, WebNavigatedEventArgs e)
+        {
+            syncIndicator.IsRunning = false;
+            // The dimmed grid's IsVisible is bound to this, so it hides too.
+            syncIndicator.IsVisible = false;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using pelbeVo.ViewModels;
+using pelbeVo.ViewModels.Base;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace pelbeVo
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class TaskBrowserPage : ContentPage
+    {
+
+        public TaskBrowserPage()
+        {
+            InitializeComponent();
+
+            // Each page instance gets its own view model; the XAML binds Date, Workspaces and
+            // Projects.
+            BindingContext = new TaskBrowserViewModel();
+        }
+
+    }
+}

@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace pelbeVo
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class UpdateEditMissionRequestPage : ContentPage
+    {
+    }
+}

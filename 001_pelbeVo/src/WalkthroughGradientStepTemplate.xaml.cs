@@ -1,0 +1,20 @@
+using FFImageLoading.Forms;
+using pelbeVo.ViewModels.Walkthrough;
+using UXDivers.Grial;
+using Xamanimation;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace pelbeVo
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WalkthroughGradientStepTemplate : WalkthroughBaseStepItemTemplate
+    {
+        public WalkthroughGradientStepTemplate()
+        {
+            // Must run first; the reset and intro storyboards target the image and labels built
+            // here.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Refit;
+using FFImageLoading;
+using Com.OneSignal;
+using Xamarin.Forms;
+using pelbeVo.Models;
+using pelbeVo.Api;
+using Newtonsoft.Json;
+using Microsoft.IdentityModel.Clients.ActiveDirectory;
+using Plugin.FilePicker;
+using Plugin.FilePicker.Abstractions;
+using Xamarin.Forms.Xaml;
+using Xamarin.Essentials;
+using FFImageLoading.Transformations;
+using Lottie.Forms;
+
+
+namespace pelbeVo
+{
+	[XamlCompilation (XamlCompilationOptions.Compile)]
+	public partial class WalkthroughVariantStepItemTemplate : WalkthroughBaseStepItemTemplate
+	{
+		public WalkthroughVariantStepItemTemplate ()
+		{
+			// Builds the XAML tree; the labels and image that the AnimIn and AnimReset storyboards
+			// target exist only after this.
+			InitializeComponent ();
+		}
+	}
+}
