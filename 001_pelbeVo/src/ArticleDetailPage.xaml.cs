@@ -1,6 +1,4 @@
 using FFImageLoading.Forms;
-using pelbeVo.Helpers;
-using pelbeVo.Models;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -60,7 +58,7 @@ namespace pelbeVo
                 ArticleCommentItemTemplate itemView = new ArticleCommentItemTemplate();
                 // Only the left and right iOS safe-area insets become padding; top and bottom keep
                 // the template's own spacing.
-                itemView.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
+                itemView.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
                 cell.View = itemView;
 
                 return cell;

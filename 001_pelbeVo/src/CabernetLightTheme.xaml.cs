@@ -8,7 +8,6 @@ using Xamarin.Forms.PlatformConfiguration;
 using Plugin.Settings.Abstractions;
 using Plugin.Settings;
 using FFImageLoading.Forms;
-using UXDivers.Grial.Icons;
 using pelbeVo;
 namespace pelbeVo {
     public partial class CabernetLightTheme : ResourceDictionary {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using pelbeVo.Entity;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;

@@ -1,5 +1,3 @@
-using pelbeVo.Models;
-using pelbeVo.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamanimation;

@@ -207,7 +207,7 @@ namespace pelbeVo
                 {
                     IsWaitingFor = false;
                     IsRejectedBy = true;
-                    RejectedBy = CultureSettings.LayoutDirectionService.LayoutDirection == LayoutDirection.Ltr ? "System" : "النظام";
+                    RejectedBy = CultureSettings.LayoutDirectionService.LayoutDirection == LayoutDirection.LeftToRight ? "System" : "النظام";
                 }
                 else if (Request?.Status == 2)
                 {
@@ -297,7 +297,7 @@ namespace pelbeVo
                 {
                     IsWaitingFor = false;
                     IsRejectedBy = true;
-                    RejectedBy = CultureSettings.LayoutDirectionService.LayoutDirection == LayoutDirection.Ltr ? "System" : "النظام";
+                    RejectedBy = CultureSettings.LayoutDirectionService.LayoutDirection == LayoutDirection.LeftToRight ? "System" : "النظام";
 
                 }
                 else if (OPRequest?.Status == 2)

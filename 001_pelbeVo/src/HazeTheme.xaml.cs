@@ -10,7 +10,6 @@ namespace pelbeVo
     using global::Xamarin.Forms.Xaml;
 
 
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Themes\\HazeTheme.xaml")]
     public partial class HazeTheme : global::Xamarin.Forms.ResourceDictionary
     {
         

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Refit;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
-using pelbeVo.Models;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Http;
 

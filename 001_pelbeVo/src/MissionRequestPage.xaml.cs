@@ -1,8 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using pelbeVo.FlowListViewModel;
-using pelbeVo.Models;
 
 namespace pelbeVo
 {

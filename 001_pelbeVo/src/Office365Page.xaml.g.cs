@@ -12,26 +12,26 @@ namespace pelbeVo {
         
         public Office365Page() {
             this.InitializeComponent();
-            global::System.Globalization.CultureInfo culture = global::CultureSettings.CultureService.CurrentCulture;
-            global::UXDivers.Grial.LayoutDirection layoutDirection = global::CultureSettings.LayoutDirectionService.ReadCultureLayoutDirection(culture);
+            global::System.Globalization.CultureInfo culture = global::pelbeVo.CultureSettings.CultureService.CurrentCulture;
+            global::UXDivers.Grial.LayoutDirection layoutDirection = global::pelbeVo.CultureSettings.LayoutDirectionService.ReadCultureLayoutDirection(culture);
             string url = "https://www.office.com/?auth=2";
-            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.LTR)) {
+            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.LeftToRight)) {
                 url  = "https://www.office.com/?auth=2";
             }
-            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.RTL)) {
+            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.RightToLeft)) {
                 url  = "https://www.office.com/?omkt=ar";
             }
             this.WebView.Source = url;
         }
         
         public void SwapDirection() {
-            global::System.Globalization.CultureInfo culture = global::CultureSettings.CultureService.CurrentCulture;
-            global::UXDivers.Grial.LayoutDirection layoutDirection = global::CultureSettings.LayoutDirectionService.ReadCultureLayoutDirection(culture);
+            global::System.Globalization.CultureInfo culture = global::pelbeVo.CultureSettings.CultureService.CurrentCulture;
+            global::UXDivers.Grial.LayoutDirection layoutDirection = global::pelbeVo.CultureSettings.LayoutDirectionService.ReadCultureLayoutDirection(culture);
             string url = "https://www.office.com/?auth=2";
-            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.LTR)) {
+            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.LeftToRight)) {
                 url  = "https://www.office.com/?auth=2";
             }
-            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.RTL)) {
+            if ((layoutDirection ==  global::UXDivers.Grial.LayoutDirection.RightToLeft)) {
                 url  = "https://www.office.com/?omkt=ar";
             }
             this.WebView.Source = url;

@@ -23,15 +23,15 @@ namespace pelbeVo
             {
                 VerticalScrollBarVisibility = ScrollBarVisibility.Never
             };
-            scrollView.SetValue(Effects.IgnoreIOSSafeAreaOnScrollViewProperty, IOSSafeArea.Bottom);
+            scrollView.SetValue(UXDivers.Grial.Effects.IgnoreIOSSafeAreaOnScrollViewProperty, IOSSafeArea.Bottom);
 
             var contentGrid = new Grid
             {
                 RowSpacing = 0d,
                 Padding = new Thickness(20d)
             };
-            contentGrid.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Bottom);
-            contentGrid.SetValue(Effects.IOSSafeAreaBottomSizeProperty, (double?)15d);
+            contentGrid.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Bottom);
+            contentGrid.SetValue(UXDivers.Grial.Effects.IOSSafeAreaBottomSizeProperty, (double?)15d);
             contentGrid.Style = (Style)FindStaticResource("ResponsiveLandscapeMarginStyle");
             contentGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
             contentGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
@@ -244,7 +244,7 @@ namespace pelbeVo
                 Padding = new Thickness(20d, 0d)
             };
             grid.SetDynamicResource(HeightRequestProperty, "EntryHeightRequest");
-            grid.SetValue(Effects.CornerRadiusProperty, 22d);
+            grid.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, 22d);
             grid.SetDynamicResource(BackgroundColorProperty, "EntryAndEditorsBackgroundColor");
             grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });

@@ -1,6 +1,4 @@
 using System;
-using Microcharts;
-using Plugin.LatestVersion;
 using Plugin.Settings;
 using UXDivers.Grial;
 using Xamarin.Essentials;

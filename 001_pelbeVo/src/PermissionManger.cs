@@ -59,8 +59,8 @@ namespace pelbeVo
             return inspecResponse;
         }
         /// <summary>
-        /// Bypasses Refit and CurrentService and posts to a fixed absolute URL, so changing
-        /// Constants.WebApiUrl does not move this call. There is no timeout token and no status
+        /// Bypasses Refit and CurrentService and posts to Constants.WebApiUrl plus a fixed path
+        /// with a new HttpClient. There is no timeout token and no status
         /// check: the HTTP status code is never checked, so an error body is still deserialized. An
         /// empty or incompatible body can give null or a partly filled object instead of an
         /// exception.
@@ -76,7 +76,7 @@ namespace pelbeVo
                 var content = new ByteArrayContent(Encoding.UTF8.GetBytes(data));
                 content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-                var response = await httpClient.PostAsync("https://hr-api.example/api/AzurePermissionsAtt/GetAtt", content);
+                var response = await httpClient.PostAsync(Constants.WebApiUrl + "api/AzurePermissionsAtt/GetAtt", content);
                 var output = await response.Content.ReadAsStringAsync();
                 return JsonConvert.DeserializeObject<AzureOvertimesPermissions>(output);
             }
@@ -100,7 +100,7 @@ namespace pelbeVo
                 var content = new ByteArrayContent(Encoding.UTF8.GetBytes(data));
                 content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-                var response = await httpClient.PostAsync("https://hr-api.example/api/AzureOvertimesAtt/GetAtt", content);
+                var response = await httpClient.PostAsync(Constants.WebApiUrl + "api/AzureOvertimesAtt/GetAtt", content);
                 var output = await response.Content.ReadAsStringAsync();
                 return JsonConvert.DeserializeObject<AzureOvertimesPermissions>(output);
             }

@@ -45,7 +45,7 @@ namespace pelbeVo
         /// because the FromDate and SelectedPermission setters run OnGetAttendanceCommand and would
         /// hit a null command otherwise.
         /// </summary>
-        public PermissionRequestViewModel(INavigation navigation) : base(suppressInitialization: true)
+        public PermissionRequestViewModel(INavigation navigation) : base(true)
         {
             _navigation = navigation;
 
@@ -63,7 +63,7 @@ namespace pelbeVo
         /// ReSubmitRequest, which updates the Permission that LoadData creates with the rejected
         /// request's serial.
         /// </summary>
-        public PermissionRequestViewModel(INavigation navigation, OvertimePermissionRequestModel request) : base(suppressInitialization: true)
+        public PermissionRequestViewModel(INavigation navigation, OvertimePermissionRequestModel request) : base(true)
         {
             _navigation = navigation;
 

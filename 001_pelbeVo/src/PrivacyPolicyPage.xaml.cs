@@ -1,4 +1,3 @@
-using pelbeVo.ViewModels.AboutUsVM;
 using Plugin.FilePicker;
 using Plugin.FilePicker.Abstractions;
 using UXDivers.Grial;

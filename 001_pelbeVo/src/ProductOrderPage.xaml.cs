@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace pelbeVo{
-	[XamlFilePath("Views\\Ecommerce\\ProductOrderPage.xaml")]
 	public partial class ProductOrderPage : ContentPage{
 		public ProductOrderPage ()
 		{

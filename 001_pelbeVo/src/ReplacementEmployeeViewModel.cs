@@ -21,7 +21,7 @@ namespace pelbeVo
         public ICommand OnGetReplacementCommand { get; private set; }
 
         INavigation _navigation { get; set; }
-        public ReplacementEmployeeViewModel(INavigation navigation, List<Values> ReplacmentList) : base(suppressInitialization: true)
+        public ReplacementEmployeeViewModel(INavigation navigation, List<Values> ReplacmentList) : base(true)
         {
             _navigation = navigation;
             ReplacementEmployee = ReplacmentList;

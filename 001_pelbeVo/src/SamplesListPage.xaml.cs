@@ -174,6 +174,7 @@ namespace pelbeVo
             _SwapToolbarItem.Clicked += (sender, args) =>
                 {
                     RtlSwapHelper.SwapDirection();
+                    UpdateItem();
                 };
             UpdateItem();
 

@@ -2,8 +2,6 @@ using System;
 using System.Reflection;
 using FFImageLoading.Forms;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
-using pelbeVo.Retrofit.Client;
-using pelbeVo.View_Models;
 using Newtonsoft.Json;
 using UXDivers.Grial;
 using Xamarin.Essentials;
@@ -95,7 +93,7 @@ namespace pelbeVo
             var tabsGrid = new Grid();
             Grid.SetRow(tabsGrid, 1);
             tabsGrid.SetDynamicResource(VisualElement.BackgroundColorProperty, "MainWrapperBackgroundColor");
-            tabsGrid.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Bottom);
+            tabsGrid.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Bottom);
 
             var tabControl = new TabControl
             {

@@ -1,5 +1,3 @@
-using pelbeVo.ViewModels;
-using pelbeVo.ViewModels.Base;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

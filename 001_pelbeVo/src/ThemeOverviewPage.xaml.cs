@@ -1,5 +1,3 @@
-using pelbeVo.Controls;
-using pelbeVo.ViewModels;
 using UXDivers.Grial;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,11 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using pelbeVo;
-using pelbeVo.Api.Repo;
-using pelbeVo.Api.Repo.Models.TimeSheet;
-using FFImageLoading.Views;
-using UXDivers.Grial.Models;
-using pelbeVo.Helper;
 
 namespace pelbeVo
 {

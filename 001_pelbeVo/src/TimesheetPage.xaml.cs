@@ -1,10 +1,6 @@
-using pelbeVo.ApiClient;
-using pelbeVo.Services;
-using pelbeVo.ViewModels.HRM.Timesheets;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using UXDivers.Artina.Shared;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;

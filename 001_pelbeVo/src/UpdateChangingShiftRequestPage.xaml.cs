@@ -1,4 +1,3 @@
-using pelbeVo.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,5 +1,3 @@
-using pelbeVo.ViewModels;
-using pelbeVo.ViewModels.HRM.Requests;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

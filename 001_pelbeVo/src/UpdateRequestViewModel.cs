@@ -47,7 +47,7 @@ namespace pelbeVo
         /// two are exclusive because only one branch sets its flags.
         /// </summary>
         public UpdateRequestViewModel(INavigation navigation, MyRequestModel requestModel, bool isVacationMission, bool IsUpdated)
-            : base(enablePropertyChanged: true)
+            : base(true)
         {
             // Init
             _navigation = navigation;

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using pelbeVo.ViewModels;
 
 namespace pelbeVo
 {

@@ -1,5 +1,3 @@
-using pelbeVo.Data.Models.Hrm.Requests;
-using pelbeVo.ViewModels.HRM.Requests.Vacation;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

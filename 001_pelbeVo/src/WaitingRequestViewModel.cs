@@ -33,7 +33,7 @@ namespace pelbeVo
 
         #region Constructors
         public WaitingRequestViewModel(INavigation navigation)
-            : base(enablePropertyChanged: true)
+            : base(true)
         {
             // Init
             _navigation = navigation;

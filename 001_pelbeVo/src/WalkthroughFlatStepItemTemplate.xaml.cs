@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using pelbeVo.ViewModels;
-using pelbeVo.Models;
 using System.Runtime.CompilerServices;
 
 namespace pelbeVo

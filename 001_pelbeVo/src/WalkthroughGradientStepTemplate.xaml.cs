@@ -1,5 +1,4 @@
 using FFImageLoading.Forms;
-using pelbeVo.ViewModels.Walkthrough;
 using UXDivers.Grial;
 using Xamanimation;
 using Xamarin.Forms;

@@ -1,16 +1,12 @@
 using Refit;
-using FFImageLoading;
 using Com.OneSignal;
 using Xamarin.Forms;
-using pelbeVo.Models;
-using pelbeVo.Api;
 using Newtonsoft.Json;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
 using Plugin.FilePicker;
 using Plugin.FilePicker.Abstractions;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
-using FFImageLoading.Transformations;
 using Lottie.Forms;
 
 

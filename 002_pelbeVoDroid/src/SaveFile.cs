@@ -1,6 +1,4 @@
 using Android.Content;
-using Android.Graphics;
-using Android.Media;
 using Android.OS;
 using Android.Provider;
 using Android.Widget;

@@ -1,0 +1,7 @@
+namespace pelbeVo
+{
+    public interface IGenerateUniqueID
+    {
+        string GetIdentifier();
+    }
+}

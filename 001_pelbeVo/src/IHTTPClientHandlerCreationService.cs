@@ -1,0 +1,9 @@
+using System.Net.Http;
+
+namespace pelbeVo
+{
+    public interface IHTTPClientHandlerCreationService
+    {
+        HttpClientHandler GetInsecureHandler();
+    }
+}

@@ -1,0 +1,7 @@
+namespace pelbeVo
+{
+    public interface INativeCookieService
+    {
+        void ClearCookies();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace pelbeVo
+{
+    public interface IUpdateNotificationBadgeIcon
+    {
+        Task UpdateNotificationBadgeCount();
+    }
+}

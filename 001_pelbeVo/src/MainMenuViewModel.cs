@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using Xamarin.Forms;
+
+namespace pelbeVo
+{
+    public class MainMenuEntry
+    {
+        public MainMenuEntry(string nameKey, string icon, Func<Page> createPage)
+        {
+            NameKey = nameKey;
+            Icon = icon;
+            CreatePage = createPage;
+        }
+
+        public string NameKey { get; }
+
+        public string Name => UXDivers.Grial.Translator.Current[NameKey];
+
+        public string Icon { get; }
+
+        public Func<Page> CreatePage { get; }
+    }
+
+    public class MainMenuViewModel : ObservableObject
+    {
+        readonly Action<Page> _openPageAsRoot;
+        MainMenuEntry _mainMenuSelectedItem;
+
+        public MainMenuViewModel(INavigation navigation, Action<Page> openPageAsRoot)
+        {
+            _openPageAsRoot = openPageAsRoot;
+            MainMenuEntries = new List<MainMenuEntry>
+            {
+                new MainMenuEntry("SampleListHome", GrialIconsFont.Home, () => new SamplesListPage(SamplesCatalog.HomeCategory)),
+                new MainMenuEntry("StringHRM", GrialIconsFont.Briefcase, () => new SamplesListPage(SamplesCatalog.HrCategory)),
+                new MainMenuEntry("SampleListNoticeBoard", GrialIconsFont.Bell, () => new SamplesListPage(FlowType.NoticeBoard)),
+                new MainMenuEntry("SampleListQuickLinks", GrialIconsFont.Link, () => new SamplesListPage(SamplesCatalog.QuickLinksCategory)),
+            };
+
+            // The splash gives way to the first entry.
+            MainMenuSelectedItem = MainMenuEntries[0];
+        }
+
+        public List<MainMenuEntry> MainMenuEntries { get; }
+
+        /// <summary>
+        /// Choosing an entry shows its page as the new root, inside a NavigationPage.
+        /// </summary>
+        public MainMenuEntry MainMenuSelectedItem
+        {
+            get => _mainMenuSelectedItem;
+            set
+            {
+                if (SetProperty(ref _mainMenuSelectedItem, value) && value != null)
+                {
+                    _openPageAsRoot(new NavigationPage(value.CreatePage()));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+// The app's activity: the host creates it and runs its lifecycle, as Android does.
+using Android.App;
+using Android.Content.Res;
+using Android.OS;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace pelbeVo.Droid
+{
+    public class MainActivity : FormsAppCompatActivity
+    {
+        public static Activity Current;
+        public static AssetManager assetsMGR;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            Current = this;
+            assetsMGR = Assets;
+            Forms.Init(this, savedInstanceState);
+            DependencyService.Register<IAuthenticator, Authenticator>();
+            DependencyService.Register<ICloseApplication, CloseApplication>();
+            DependencyService.Register<IGenerateUniqueID, GenerateID>();
+            DependencyService.Register<IHTTPClientHandlerCreationService, HTTPClientHandlerCreationService_Android>();
+            DependencyService.Register<INativeCookieService, NativeCookieService>();
+            DependencyService.Register<IUpdateNotificationBadgeIcon, UpdateBadgeCount>();
+            // LoginPage, ProfilePage and RichAboutPage get the same when they are in the build.
+            SamplesListPage.BackPressed = KnowledgeBasePage.BackPressed = () => DependencyService.Get<ICloseApplication>().CloseApp();
+            LoadApplication(new App());
+        }
+    }
+}

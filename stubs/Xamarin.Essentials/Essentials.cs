@@ -1,0 +1,65 @@
+// Stand-in for Xamarin.Essentials (the served build throws off-device): the device features the app calls, as this host answers them.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Xamarin.Essentials
+{
+    public enum PermissionStatus
+    {
+        Granted
+    }
+
+    public static class Permissions
+    {
+        // The device grants what the app asks for.
+        public abstract class BasePermission
+        {
+            public Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
+
+            public Task<PermissionStatus> RequestAsync() => Task.FromResult(PermissionStatus.Granted);
+        }
+
+        public class StorageRead : BasePermission
+        {
+        }
+
+        public class Photos : BasePermission
+        {
+        }
+    }
+
+    public static class Browser
+    {
+        public static readonly List<string> Opened = new List<string>();
+
+        // Hands the address to the host.
+        public static Task OpenAsync(string uri)
+        {
+            Console.WriteLine("Browser: " + uri);
+            Opened.Add(uri);
+            return Task.CompletedTask;
+        }
+    }
+
+    public enum NetworkAccess
+    {
+        Internet
+    }
+
+    public static class Connectivity
+    {
+        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+    }
+
+    public static class DeviceDisplay
+    {
+        public static DisplayInfo MainDisplayInfo => new DisplayInfo();
+    }
+
+    public struct DisplayInfo
+    {
+        // The host has one pixel per unit.
+        public double Density => 1;
+    }
+}
