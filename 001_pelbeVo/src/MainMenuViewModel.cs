@@ -36,10 +36,12 @@ namespace pelbeVo
                 new MainMenuEntry("StringHRM", GrialIconsFont.Briefcase, () => new SamplesListPage(SamplesCatalog.HrCategory)),
                 new MainMenuEntry("SampleListNoticeBoard", GrialIconsFont.Bell, () => new SamplesListPage(FlowType.NoticeBoard)),
                 new MainMenuEntry("SampleListQuickLinks", GrialIconsFont.Link, () => new SamplesListPage(SamplesCatalog.QuickLinksCategory)),
+                new MainMenuEntry("PageTitleProfile", GrialIconsFont.Account, () => new ProfilePage()),
+                new MainMenuEntry("PageTitleLogin", GrialIconsFont.Account, () => new LoginPage()),
             };
 
-            // The splash gives way to the first entry.
-            MainMenuSelectedItem = MainMenuEntries[0];
+            // The splash gives way to the home page, or to the login page while nobody is signed in.
+            MainMenuSelectedItem = App.Employee == null ? MainMenuEntries[MainMenuEntries.Count - 1] : MainMenuEntries[0];
         }
 
         public List<MainMenuEntry> MainMenuEntries { get; }

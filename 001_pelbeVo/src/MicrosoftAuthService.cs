@@ -18,9 +18,9 @@ namespace pelbeVo
         public static string authority = "https://login.microsoftonline.com/YOUR_TENANT_ID";
         public static string returnUri = "https://mobileapp.example/.auth/login/done";
 
-        private const string GraphUrl = "https://graph.microsoft.com/beta/me/";
-        private const string ManagerGraphUrl = "https://graph.microsoft.com/v1.0/me/manager";
-        private const string PushAdminUrl = "https://graph.microsoft.com/v1.0/groups/YOUR_GROUP_ID/members";
+        private static readonly string GraphUrl = Constants.GraphUrl + "beta/me/";
+        private static readonly string ManagerGraphUrl = Constants.GraphUrl + "v1.0/me/manager";
+        private static readonly string PushAdminUrl = Constants.GraphUrl + "v1.0/groups/YOUR_GROUP_ID/members";
         private const string graphResourceUri = "https://graph.microsoft.com/";
 
         public async Task OnSignInAsync()

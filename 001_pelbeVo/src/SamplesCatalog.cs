@@ -51,6 +51,42 @@ namespace pelbeVo
                 new SampleCategory("StringHRM", GrialIconsFont.Briefcase, new List<Sample>
                 {
                 }),
+                new SampleCategory("SampleListArticles", GrialIconsFont.Article, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListNavigation", GrialIconsFont.List, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListDashboards", GrialIconsFont.Dashboard, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListEcommerce", GrialIconsFont.Cart, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListMovies", GrialIconsFont.Movie, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListChat", GrialIconsFont.Chat, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListWalkthroughs", GrialIconsFont.Walkthrough, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListLogin", GrialIconsFont.Account, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListForms", GrialIconsFont.Form, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListTabs", GrialIconsFont.Tab, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListDialogs", GrialIconsFont.Dialog, new List<Sample>
+                {
+                }),
+                new SampleCategory("SampleListMore", GrialIconsFont.More, new List<Sample>
+                {
+                }),
             };
             Flows = new Dictionary<FlowType, SampleCategory>
             {

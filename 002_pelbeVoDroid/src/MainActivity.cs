@@ -24,8 +24,8 @@ namespace pelbeVo.Droid
             DependencyService.Register<IHTTPClientHandlerCreationService, HTTPClientHandlerCreationService_Android>();
             DependencyService.Register<INativeCookieService, NativeCookieService>();
             DependencyService.Register<IUpdateNotificationBadgeIcon, UpdateBadgeCount>();
-            // LoginPage, ProfilePage and RichAboutPage get the same when they are in the build.
-            SamplesListPage.BackPressed = KnowledgeBasePage.BackPressed = () => DependencyService.Get<ICloseApplication>().CloseApp();
+            // RichAboutPage gets the same when it is in the build.
+            SamplesListPage.BackPressed = LoginPage.BackPressed = ProfilePage.BackPressed = KnowledgeBasePage.BackPressed = () => DependencyService.Get<ICloseApplication>().CloseApp();
             LoadApplication(new App());
         }
     }

@@ -1,0 +1,34 @@
+// Starts the app as AndroidHost does and signs in the way the user does, for the tests.
+using System;
+using AndroidHost;
+
+namespace pelbeVo.Tests
+{
+    static class TestApp
+    {
+        /// <summary>
+        /// A fresh app showing the login page; alerts nobody answers are cancelled.
+        /// </summary>
+        public static void Start(string account = null)
+        {
+            Environment.SetEnvironmentVariable("PELBEVO_ACCOUNT", account);
+            Host.CancelAlertsWhenNoAnswer = true;
+            App.Employee = null;
+            Host.Start();
+            Host.WaitFor(() => Host.CurrentPage is LoginPage);
+        }
+
+        /// <summary>
+        /// Signs in as the seeded account with this mail and waits for the home page.
+        /// </summary>
+        public static void SignIn(string mail)
+        {
+            Start(mail);
+            Host.Invoke(() => ((LoginViewModel)Host.CurrentPage.BindingContext).SignInCommand.Execute(null));
+            if (!Host.WaitFor(() => Host.CurrentPage is SamplesListPage))
+            {
+                throw new InvalidOperationException("Sign-in as " + mail + " did not reach the home page.");
+            }
+        }
+    }
+}
