@@ -36,6 +36,7 @@ namespace pelbeVo
                 new MainMenuEntry("StringHRM", GrialIconsFont.Briefcase, () => new SamplesListPage(SamplesCatalog.HrCategory)),
                 new MainMenuEntry("SampleListNoticeBoard", GrialIconsFont.Bell, () => new SamplesListPage(FlowType.NoticeBoard)),
                 new MainMenuEntry("SampleListQuickLinks", GrialIconsFont.Link, () => new SamplesListPage(SamplesCatalog.QuickLinksCategory)),
+                new MainMenuEntry("SampleListKnowledsgeBase", GrialIconsFont.Book, () => new KnowledgeBasePage()),
                 new MainMenuEntry("PageTitleProfile", GrialIconsFont.Account, () => new ProfilePage()),
                 new MainMenuEntry("PageTitleLogin", GrialIconsFont.Account, () => new LoginPage()),
             };

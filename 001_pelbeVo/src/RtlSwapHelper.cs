@@ -30,6 +30,13 @@ namespace pelbeVo
                 .First(culture => CultureSettings.LayoutDirectionService.ReadCultureLayoutDirection(culture) != direction);
             ApplyLayoutDirection();
             SamplesCatalog.InitializeData();
+
+            // Pages with an address per language load the one of the new language.
+            foreach (var page in ((FlyoutPage)_mainPage).Detail.Navigation.NavigationStack)
+            {
+                (page as LanronoSteelSitePage)?.SwapDirection();
+                (page as Office365Page)?.SwapDirection();
+            }
         }
 
         static void ApplyLayoutDirection()

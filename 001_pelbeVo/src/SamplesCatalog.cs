@@ -47,6 +47,18 @@ namespace pelbeVo
                 new SampleCategory("SampleListHome", GrialIconsFont.Home, new List<Sample>()),
                 new SampleCategory("SampleListQuickLinks", GrialIconsFont.Link, new List<Sample>
                 {
+                    new Sample("PageTitleEmployeePortal", () => new EmployeePortalPage(), "PortalIcon"),
+                    new Sample("PageTitleCompanyNews", () => new CompanyNewsPage(), "NewsIcon"),
+                    new Sample("PageTitlePolicies", () => new PoliciesPage(), "PolicesIcon"),
+                    new Sample("PageTitlePrivacyPolicy", () => new PrivacyPolicyPage()),
+                    new Sample("PageTitleSupport", () => new SupportPage(), "SupportIcon"),
+                    new Sample("PageTitleMail", () => new MailPage(), "MailIcon"),
+                    new Sample("PageTitleOffice365", () => new Office365Page(), "Ofice365Icon"),
+                    new Sample("PageTitleCRM", () => new CRMPage(), "CRMIcon"),
+                    new Sample("PageTitleERP", () => new ERPPage(), "ERPIcon"),
+                    new Sample("PageTitleMRP", () => new MRPPage()),
+                    new Sample("PageTitleBSBIAnalytics", () => new BSBIAnalyticsPage(), "AnalyticIcon"),
+                    new Sample("PageTitleLanronoSteelSite", () => new LanronoSteelSitePage(), "WebSiteIcon"),
                 }),
                 new SampleCategory("StringHRM", GrialIconsFont.Briefcase, new List<Sample>
                 {

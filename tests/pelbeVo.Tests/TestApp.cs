@@ -1,6 +1,8 @@
 // Starts the app as AndroidHost does and signs in the way the user does, for the tests.
 using System;
+using System.Linq;
 using AndroidHost;
+using Xamarin.Forms;
 
 namespace pelbeVo.Tests
 {
@@ -29,6 +31,19 @@ namespace pelbeVo.Tests
             {
                 throw new InvalidOperationException("Sign-in as " + mail + " did not reach the home page.");
             }
+        }
+
+        /// <summary>
+        /// Chooses the main menu's entry with this name key and returns the page it shows.
+        /// </summary>
+        public static Page OpenMenu(string nameKey)
+        {
+            Host.Invoke(() =>
+            {
+                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
+                menu.MainMenuSelectedItem = menu.MainMenuEntries.Single(entry => entry.NameKey == nameKey);
+            });
+            return Host.CurrentPage;
         }
     }
 }
