@@ -12,14 +12,30 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ArticleDetailPage : ContentPage
     {
+        public ArticleDetailPage(ArticleData article)
+        {
+            InitializeComponent();
+            Comments_List.ItemTemplate = CreateCommentItemTemplate();
+            BindingContext = article;
+        }
+
+        void OnMore(object sender, EventArgs e)
+        {
+            DisplayAlert("More", ((Comments)((MenuItem)sender).BindingContext).Comment, "OK");
+        }
+
+        void OnDelete(object sender, EventArgs e)
+        {
+            ((ArticleData)BindingContext).Comments.Remove((Comments)((MenuItem)sender).BindingContext);
+        }
+
         void ItemTapped(Object sender, ItemTappedEventArgs e)
         {
             // With no tapped item there is no comment to show.
             if (e.Item == null)
                 return;
 
-            ViewCell CommentSelected = (ViewCell)sender;
-            Comments _Comments = Comments_List.SelectedItem as Comments;
+            Comments _Comments = e.Item as Comments;
             string Comment_ID = _Comments.ID.ToString();
             DisplayAlert("Tap", "Tapped " + _Comments.Comment, "OK");
         }

@@ -5,6 +5,8 @@ namespace pelbeVo
 {
     public partial class ShippingDetailPage : ContentPage
     {
+		private object LoadProgressCellTemplate() => new myDataTemplate().LoadDataTemplate();
+
 		private sealed class myDataTemplate
 		{
 			internal object LoadDataTemplate()

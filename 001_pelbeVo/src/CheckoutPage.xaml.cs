@@ -3,6 +3,42 @@ using Xamarin.Forms;
 
 namespace pelbeVo {
     public partial class CheckoutPage : global::Xamarin.Forms.ContentPage {
+	private CardView detail, options, total, address, payment;
+	private Repeater ShippingOptionsRepeater;
+	private Button confirm;
+
+	public CheckoutPage(OrderConfirmationViewModel order) {
+		InitializeComponent();
+		BindingContext = order;
+	}
+
+	/// <summary>
+	/// Places the order: tells the user so, then goes back to the first page.
+	/// </summary>
+	async void OnConfirm(object sender, System.EventArgs e) {
+		await DisplayAlert(Translator.Current["ConfirmOrder"], Translator.Current["LabelOrderPlaced"], "OK");
+		await Navigation.PopToRootAsync();
+	}
+
+	/// <summary>
+	/// An option that is not chosen: the chosen option's row, unticked.
+	/// </summary>
+	private sealed class lp {
+		internal object[] parentValues;
+		internal CheckoutPage root;
+
+		internal object LoadDataTemplate() {
+			var row = (Grid)new lq { parentValues = parentValues, root = root }.LoadDataTemplate();
+			((Checkbox)row.Children[0]).IsChecked = false;
+			return row;
+		}
+	}
+
+	private sealed partial class lq {
+		internal object[] parentValues;
+		internal CheckoutPage root;
+	}
+
 	private sealed partial class lq {
 		/// <summary>
 		/// Builds one option row: a ticked checkbox in an auto-width column, then a label filling

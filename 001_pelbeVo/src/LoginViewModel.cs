@@ -50,6 +50,7 @@ namespace pelbeVo
                 App.Employee.ArPosition = employeeData.ArPosition;
                 App.Employee.TimeSheet = employeeData.Timesheet ?? false;
             }
+            await SharedPush.RegisterEmployeeAsync();
             IsLoading = false;
             MainMenuPage._OpenPageAsRoot(new NavigationPage(new SamplesListPage(SamplesCatalog.HomeCategory)));
         }

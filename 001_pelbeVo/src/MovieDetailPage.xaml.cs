@@ -7,6 +7,16 @@ namespace pelbeVo
 {
     public partial class MovieDetailPage : ContentPage
     {
+        public MovieDetailPage(FlowMovieData movie)
+        {
+            InitializeComponent();
+            tags.ItemTemplate = CreateTagTemplate();
+            infoTitles.ItemTemplate = CreateValueLabelTemplate();
+            colons.ItemTemplate = CreateColonLabelTemplate();
+            infoValues.ItemTemplate = CreateValueLabelTemplate();
+            BindingContext = movie;
+        }
+
         private DataTemplate CreateTagTemplate()
         {
             return new DataTemplate(() =>

@@ -314,7 +314,7 @@ namespace pelbeVo
             roleTag.SetDynamicResource(Tag.TextColorProperty, "OverImageTextColor");
             roleTag.SetDynamicResource(VisualElement.BackgroundColorProperty, "ComplementColor");
             roleTag.SetValue(View.MarginProperty, new Thickness(20, 0));
-            roleTag.SetValue(Layout.PaddingProperty, new Thickness(15, 1));
+            roleTag.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(15, 1));
             roleTag.SetValue(Tag.CornerRadiusProperty, 7d);
             roleTag.SetValue(VisualElement.HeightRequestProperty, 14d);
             roleTag.SetValue(Tag.FontSizeProperty, 10d);

@@ -1,17 +1,4 @@
 using Lottie.Forms;
-using pelbeVo.Models;
-using pelbeVo.Properties;
-using pelbeVo.ViewModels.Articles;
-using pelbeVo.Views.Agenda;
-using pelbeVo.Views.Categories;
-using pelbeVo.Views.Countries;
-using pelbeVo.Views.HomePage;
-using pelbeVo.Views.Magazine;
-using pelbeVo.Views.MyJourneys;
-using pelbeVo.Views.News;
-using pelbeVo.Views.Partners;
-using pelbeVo.Views.Profile;
-using pelbeVo.Views.Quiz;
 using UXDivers.Grial;
 using Xamanimation;
 using Xamarin.Essentials;
@@ -23,11 +10,6 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ParallaxHeaderArticlePage : ContentPage
 	{
-		public ParallaxHeaderArticlePage ()
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Each read returns a new DataTemplate whose factory builds one view per item.
 		/// </summary>

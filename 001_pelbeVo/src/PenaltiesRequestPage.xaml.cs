@@ -6,6 +6,15 @@ namespace pelbeVo
 {
     public partial class PenaltiesRequestPage : global::Xamarin.Forms.ContentPage
     {
+        Grid syncIndicatorGrid;
+        ActivityIndicator syncIndicator;
+
+        public PenaltiesRequestPage()
+        {
+            InitializeComponent();
+            BindingContext = new PenalitiesRequestViewModel(Navigation);
+        }
+
         private void InitializeComponent()
         {
             SetBinding(TitleProperty, Translate("PageTitlePenaltiesRequest"));

@@ -5,6 +5,33 @@ namespace pelbeVo
 {
 	public partial class ProductDetailPage : ContentPage
 	{
+		public ProductDetailPage(FlowProductData product)
+		{
+			InitializeComponent();
+			heart.ControlTemplate = new ControlTemplate(new mb { root = this }.LoadDataTemplate);
+			seeMore.ControlTemplate = new ControlTemplate(new ly().LoadDataTemplate);
+			colors.ItemTemplate = new DataTemplate(new lz().LoadDataTemplate);
+			colors.SelectedItemTemplate = new DataTemplate(new ma().LoadDataTemplate);
+			reviews.ItemTemplate = LoadReviewItemTemplate();
+			related.ItemTemplate = LoadProductCardItemTemplate();
+			BindingContext = product;
+		}
+
+		async void OnBuy(object sender, System.EventArgs e)
+		{
+			await Navigation.PushAsync(new OrderConfirmationPage((FlowProductData)BindingContext));
+		}
+
+		private sealed partial class ly
+		{
+			internal object[] parentValues;
+		}
+
+		private sealed partial class mb
+		{
+			internal object LoadDataTemplate() => root.CreateCheckboxTemplateContent();
+		}
+
 		private Grid CreateCheckboxTemplateContent()
 		{
 			var uncheckedLabel = new Label();

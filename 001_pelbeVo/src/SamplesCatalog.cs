@@ -62,48 +62,121 @@ namespace pelbeVo
                 }),
                 new SampleCategory("StringHRM", GrialIconsFont.Briefcase, new List<Sample>
                 {
+                    new Sample("PageTitleVacationRequest", () => new VacationRequestPage(), "VacationIcon"),
+                    new Sample("PageTitleMissionRequest", () => new MissionRequestPage(), "MissionIcon"),
+                    new Sample("PageTitleOvertimeRequest", () => new OvertimeRequestPage(), "OverimeIcon"),
+                    new Sample("PageTitlePermissionRequest", () => new PermissionRequestPage(), "PermissionIcon"),
+                    new Sample("PageTitleChangingShiftRequest", () => new ChangingShiftRequestPage()),
+                    new Sample("PageTitlePenaltiesRequest", () => new PenaltiesRequestPage()),
+                    new Sample("PageTitleWaitingRequests", () => new WaitingRequestsPage(), imageIconKey: "WaitingRequestIcon", waitingRequestCount: () => UserSettings.RequestCount.ToString()),
+                    new Sample("PageTitleMyVacationsBalance", () => new VacationBalancePage(), "BalanceIcon"),
+                    new Sample("PageTitleTimesheet", () => new TimesheetPage()),
+                    new Sample("PageTitleWaitingEvaluation", () => new WaitingHSERequestsPage()),
                 }),
                 new SampleCategory("SampleListArticles", GrialIconsFont.Article, new List<Sample>
                 {
+                    new Sample("PageTitleArticlesList", () => new ArticlesListPage()),
+                    new Sample("PageTitleArticlesFeed", () => new ArticlesFeedPage()),
+                    new Sample("PageTitleArticlesListVariant", () => new ArticlesListVariantPage()),
+                    new Sample("PageTitleArticlesBrowser", () => new ArticlesBrowserPage()),
+                    new Sample("PageTitleCardArticle", () => new CardArticlePage()),
+                    new Sample("PageTitleCurvedHeaderArticle", () => new CurvedHeaderArticlePage()),
+                    new Sample("PageTitleParallaxHeaderArticle", () => new ParallaxHeaderArticlePage()),
                 }),
                 new SampleCategory("SampleListNavigation", GrialIconsFont.List, new List<Sample>
                 {
+                    new Sample("PageTitleNavigationFlatList", () => new NavigationFlatListPage()),
+                    new Sample("PageTitleNavigationListWithIcons", () => new NavigationListWithIconsPage()),
+                    new Sample("PageTitleNavigationListWithImages", () => new NavigationListWithImagesPage()),
+                    new Sample("PageTitleNavigationCardsList", () => new NavigationCardsListPage()),
+                    new Sample("PageTitleNavigationCardsDescriptionList", () => new NavigationCardsDescriptionListPage()),
                 }),
                 new SampleCategory("SampleListDashboards", GrialIconsFont.Dashboard, new List<Sample>
                 {
+                    new Sample("PageTitleDashboardCards", () => new DashboardCardsPage()),
+                    new Sample("PageTitleDashboardMultipleTiles", () => new DashboardMultipleTilesPage()),
+                    new Sample("PageTitleFlatDashboard", () => new FlatDashboardPage()),
+                    new Sample("PageTitleIconsDashboard", () => new IconsDashboardPage()),
+                    new Sample("PageTitleImagesDashboard", () => new ImagesDashboardPage()),
+                    new Sample("PageTitlePerformanceDashboardMain", () => new PerformanceDashboardMainPage()),
+                    new Sample("PageTitleTaskBrowser", () => new TaskBrowserPage()),
+                    new Sample("PageTitleTaskOverview", () => new TaskOverviewPage()),
+                    new Sample("PageTitleDocumentTimeline", () => new DocumentTimelinePage()),
                 }),
                 new SampleCategory("SampleListEcommerce", GrialIconsFont.Cart, new List<Sample>
                 {
+                    new Sample("PageTitleEcommerceMain", () => new EcommerceMainPage()),
+                    new Sample("PageTitleProductsCatalog", () => new ProductsCatalogPage()),
+                    new Sample("PageTitleProductsGrid", () => new ProductsGridPage()),
+                    new Sample("PageTitleProductsGridVariant", () => new ProductsGridVariantPage()),
+                    new Sample("PageTitleProductOrder", () => new ProductOrderPage()),
+                    new Sample("PageTitleOrderConfirmation", () => new OrderConfirmationPage()),
+                    new Sample("PageTitleShippingDetail", () => new ShippingDetailPage()),
                 }),
                 new SampleCategory("SampleListMovies", GrialIconsFont.Movie, new List<Sample>
                 {
+                    new Sample("PageTitleMoviesMain", () => new MoviesNavigationPage(new MoviesMainPage()), isModal: true),
                 }),
                 new SampleCategory("SampleListChat", GrialIconsFont.Chat, new List<Sample>
                 {
+                    new Sample("PageTitleChatMessagesList", () => new ChatMessagesListPage()),
+                    new Sample("PageTitleChatTimeline", () => new ChatTimelinePage()),
                 }),
                 new SampleCategory("SampleListWalkthroughs", GrialIconsFont.Walkthrough, new List<Sample>
                 {
+                    new Sample("PageTitleWalkthrough", () => new WalkthroughPage(), isModal: true),
+                    new Sample("PageTitleWalkthroughFlat", () => new WalkthroughFlatPage(), isModal: true),
+                    new Sample("PageTitleWalkthroughGradient", () => new WalkthroughGradientPage(), isModal: true),
+                    new Sample("PageTitleWalkthroughIllustration", () => new WalkthroughIllustrationPage(), isModal: true),
+                    new Sample("PageTitleWalkthroughImage", () => new WalkthroughImagePage(), isModal: true),
+                    new Sample("PageTitleWalkthroughMinimal", () => new WalkthroughMinimalPage(), isModal: true),
+                    new Sample("PageTitleWalkthroughVariant", () => new WalkthroughVariantPage(), isModal: true),
+                    new Sample("PageTitleWelcome", () => new WelcomePage(), isModal: true),
+                    new Sample("PageTitleWelcomeStarter", () => new WelcomeStarterPage()),
                 }),
                 new SampleCategory("SampleListLogin", GrialIconsFont.Account, new List<Sample>
                 {
+                    new Sample("PageTitleFullBackgroundLogin", () => new FullBackgroundLoginPage(), isModal: true),
+                    new Sample("PageTitleFullBackgroundSignup", () => new FullBackgroundSignupPage(), isModal: true),
+                    new Sample("PageTitleSignUp", () => new SignUpPage(), isModal: true),
+                    new Sample("PageTitleSimpleSignUp", () => new SimpleSignUpPage(), isModal: true),
+                    new Sample("PageTitleTabbedLogin", () => new TabbedLoginPage(), isModal: true),
                 }),
                 new SampleCategory("SampleListForms", GrialIconsFont.Form, new List<Sample>
                 {
+                    new Sample("PageTitleEmployeeForm", () => new EmployeeFormPage()),
+                    new Sample("PageTitleOrganizationForm", () => new OrganizationFormPage()),
+                    new Sample("PageTitleSettings", () => new SettingsPage()),
+                    new Sample("PageTitleCustomSettings", () => new CustomSettingsPage()),
                 }),
                 new SampleCategory("SampleListTabs", GrialIconsFont.Tab, new List<Sample>
                 {
+                    new Sample("PageTitleTabControlAndroidSample", () => new TabControlAndroidSamplePage()),
+                    new Sample("PageTitleTabControliOSSample", () => new TabControliOSSamplePage()),
+                    new Sample("PageTitleTabControlCustomSample", () => new TabControlCustomSamplePage()),
+                    new Sample("PageTitleTab", () => new TabPage()),
                 }),
                 new SampleCategory("SampleListDialogs", GrialIconsFont.Dialog, new List<Sample>
                 {
+                    new Sample("PageTitleSimpleDialog", () => new SimpleDialog()),
+                    new Sample("PageTitleSimpleDialogNoTitle", () => new SimpleDialogNoTitle()),
+                    new Sample("PageTitleSimpleDialogNoTitleInverse", () => new SimpleDialogNoTitleInverse()),
+                    new Sample("PageTitleCustomActionSheet", () => new CustomActionSheet()),
                 }),
                 new SampleCategory("SampleListMore", GrialIconsFont.More, new List<Sample>
                 {
+                    new Sample("PageTitleGenericAbout", () => new GenericAboutPage()),
+                    new Sample("PageTitleEmptyState", () => new EmptyStatePage()),
+                    new Sample("PageTitleThemeOverview", () => new ThemeOverviewPage()),
+                    new Sample("PageTitleResponsiveHelpers", () => new ResponsiveHelpersPage()),
                 }),
             };
             Flows = new Dictionary<FlowType, SampleCategory>
             {
                 [FlowType.NoticeBoard] = new SampleCategory("SampleListNoticeBoard", GrialIconsFont.Bell, new List<Sample>
                 {
+                    new Sample("PageTitleNotifications", () => new NotificationListPage(), "NotificationIcon"),
+                    new Sample("PageTitlePushNotifications", () => new PushNotificationPage(), "PushNotificationIcon") { IsAvailable = () => UserSettings.IsPushNotifAllowed },
                 }),
             };
 

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace pelbeVo
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class ShippingDetailPage : ContentPage
     {
 		private void InitializeComponent()
@@ -126,7 +125,7 @@ namespace pelbeVo
 			tab.SetBinding(TabItem.TextProperty, Translate(titleKey));
 
 			var dataGrid = new DataGrid();
-			dataGrid.SetValue(Layout.PaddingProperty, new Thickness(0, 0, 0, 20));
+			dataGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0, 0, 0, 20));
 			dataGrid.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
 			dataGrid.SetValue(DataGrid.RowHeightProperty, 60d);
 			dataGrid.SetValue(DataGrid.SelectionModeProperty, DataGridSelectionMode.Single);

@@ -3,8 +3,9 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace pelbeVo {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ShippingDetailPage : ContentPage {
+
+        private object LoadIdCellTemplate() => CreateShippingItemTemplate().CreateContent();
 
         private DataTemplate CreateShippingItemTemplate() {
             // The factory runs once per item, so each row gets its own views and bindings.

@@ -9,6 +9,13 @@ namespace pelbeVo
 	[XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ThemeOverviewPage : ContentPage
     {
+        public ThemeOverviewPage()
+        {
+            InitializeComponent();
+            BindableLayout.SetItemTemplate(selectableItems, SelectableItemTemplate);
+            BindableLayout.SetItemTemplate(fixedItems, FixedItemTemplate);
+        }
+
         private static readonly DataTemplate SelectableItemTemplate = new DataTemplate(() =>
         {
             var label = new Label { Margin = new Thickness(8d, 0d) };

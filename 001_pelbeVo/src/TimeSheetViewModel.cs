@@ -12,7 +12,8 @@ namespace pelbeVo
         private DateTime _fromDate;
         private DateTime _toDate;
         private ObservableCollection<TimesheetModel> _timeSheetList;
-        private ObservableCollection<TimesheetValueModel> _totalTimeSheetList;
+        // Set from the start: TimesheetPage hides its loading shim only once its totals list has a source.
+        private ObservableCollection<TimesheetValueModel> _totalTimeSheetList = new ObservableCollection<TimesheetValueModel>();
 
         public ICommand OnGetTimeSheetCommand { get; private set; }
 
@@ -22,7 +23,25 @@ namespace pelbeVo
             OnGetTimeSheetCommand = new Command(async () => await LoadTimeSheet());
             FromDate = DateTime.Now.AddDays(-7);
             ToDate = DateTime.Now;
+            Instance = this;
         }
+
+        // TimesheetPage's admin view: the service serves only the employee's own timesheet, so it
+        // loads the same rows, and approval and filtering have no call to make (their commands
+        // stay unset).
+        public TimeSheetViewModel(bool isAdminView)
+            : this()
+        {
+        }
+
+        public static TimeSheetViewModel Instance { get; private set; }
+        public ICommand ApprovalCommand { get; }
+        public ICommand FilterCommand { get; }
+        public string SearchText { get; set; }
+        public string FilterType { get; set; }
+        // The page's calendar reads its dates here: the rows of the chosen range, loaded again.
+        public TimeSheetViewModel CalenderModel => this;
+        public void GetDates() => OnGetTimeSheetCommand.Execute(null);
 
         public bool IsBusy { get => _isBusy; set => SetProperty(ref _isBusy, value); }
         /// <summary>

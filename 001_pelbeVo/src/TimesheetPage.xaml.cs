@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
+using TimesheetViewModel = pelbeVo.TimeSheetViewModel;
 
 namespace pelbeVo
 {
@@ -167,7 +168,7 @@ namespace pelbeVo
         {
             try
             {
-                Debug.AddDebugLine("timethapped");
+                System.Diagnostics.Debug.WriteLine("timethapped");
                 // This sets IsCell on the tapped item, then clears it 100 ms later. The item must
                 // be a BindableObject for the cast.
                 DataTemplateExtensions.SetIsCell((BindableObject)e.Item, true);
@@ -256,10 +257,7 @@ namespace pelbeVo
                 // The page is hidden before navigation, which passes IsAdminView = true as a
                 // parameter to the "TimesheetPage" route.
                 IsVisible = false;
-                await Shell.Current.GoToAsync("TimesheetPage", true, new Dictionary<string, object>
-                {
-                    ["IsAdminView"] = true
-                });
+                await Navigation.PushAsync(new TimesheetPage(true));
             }
             catch(Exception ex)
             {
@@ -379,6 +377,13 @@ namespace pelbeVo
                 return grid;
             });
         }
+        // The XAML's columns and totals take these templates.
+        public DataTemplate DateTemplate => CreateDateTemplate();
+        public DataTemplate TimeInTemplate => CreateTimeInTemplate();
+        public DataTemplate TimeOutTemplate => CreateTimeOutTemplate();
+        public DataTemplate WorkHoursTemplate => CreateWorkHoursTemplate();
+        public DataTemplate NotesTemplate => CreateNotesTemplate();
+        public DataTemplate TotalTemplate => CreateTotalTemplate();
         #endregion
     }
 }

@@ -262,9 +262,9 @@ namespace pelbeVo
 				var FromTime = this.FromTime.ToString();
 				var ToTime = this.ToTime.ToString();
 				// For a span under one day, TimeSpan.ToString() gives "hh:mm:ss", e.g. "09:30:00".
-				// Characters 0-1 and 3-4 rebuild "09:30" and drop the seconds.
-				Mission.FromTime = FromTime.Substring(0, 2) + ":" + FromTime.Substring(3, 2);
-				Mission.ToTime = ToTime.Substring(0, 2) + ":" + ToTime.Substring(3, 2);
+				// Characters 0-1 and 3-4 rebuild "+0930", as every reader expects, and drop the seconds.
+				Mission.FromTime = "+" + FromTime.Substring(0, 2) + FromTime.Substring(3, 2);
+				Mission.ToTime = "+" + ToTime.Substring(0, 2) + ToTime.Substring(3, 2);
 				Mission.FromDate = FromDateOffset;
 				Mission.ToDate = ToDateOffset;
 

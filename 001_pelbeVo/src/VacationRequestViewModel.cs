@@ -532,7 +532,7 @@ namespace pelbeVo
                 // compared, not the time of day.
                 if (FromDate.Date > ToDate.Date)
                 {
-                    var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The vacation start date must be greater than its end date!" + Environment.NewLine + "!يجب أن يكون تاريخ بدء الإجازة أكبر من تاريخ انتهائها");
+                    var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The vacation start date must not be after its end date!" + Environment.NewLine + "!يجب ألا يكون تاريخ بدء الإجازة بعد تاريخ انتهائها");
                     await PopupNavigation.Instance.PushAsync(dialog);
                     return;
                 }
@@ -770,7 +770,7 @@ namespace pelbeVo
 
                 if (FromDate.Date > ToDate.Date)
                 {
-                    var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The vacation start date must be greater than its end date!" + Environment.NewLine + "!يجب أن يكون تاريخ بدء الإجازة أكبر من تاريخ انتهائها");
+                    var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The vacation start date must not be after its end date!" + Environment.NewLine + "!يجب ألا يكون تاريخ بدء الإجازة بعد تاريخ انتهائها");
                     await PopupNavigation.Instance.PushAsync(dialog);
                     return;
                 }

@@ -9,6 +9,9 @@ namespace Com.OneSignal
 
         public static OneSignal Current { get; } = new OneSignal();
 
+        // The tags this device was given, as the push service would hold them.
+        public IReadOnlyDictionary<string, string> Tags => tags;
+
         public Builder StartInit(string appId) => new Builder();
 
         public void SendTags(IDictionary<string, string> tags)

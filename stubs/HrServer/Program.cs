@@ -67,6 +67,7 @@ app.MapPost("api/AzureOvertimesAtt/GetAtt", (AzureOvertimesPermissions a) => s.A
 app.MapPost("api/hr/SendNotification", (NotificationMSGs n) => s.Notify(n));
 app.MapGet("api/hr/GetMyNotification", (string employee) => s.MyNotifications(employee));
 app.MapPost("api/hr/SaveEmployeeDeviceInfo", (AzureEmployeeDevices d) => { s.Devices[d.Employee ?? ""] = d; return Store.Saved; });
+app.MapGet("api/hr/GetEmployeeDevice", (string employee) => Found(s.Devices.Values.FirstOrDefault(d => d.Employee == employee))); // read by the tests only
 
 // HSE reports
 app.MapPost("api/hr/AddHseRequest", (HSEUnsafeWork w) => s.AddHse(w));

@@ -123,17 +123,16 @@ public class Store
 
     public string AddPenalty(AzurePenalty p) => Put(Penalties, p, x => x.PenaltyID, (x, n) => x.PenaltyID = n, x => x.Status = "Pending");
 
-    // A manager's edit of an hours/days mission, then its approval. Mission times are kept as "+HHmm".
+    // A manager's edit of an hours/days mission, then its approval. Mission times are kept as sent.
     public string EditMission(AzureVacationsMissions m)
     {
         var r = VM.FirstOrDefault(x => x.serial == m.serial && x.Type == "M");
         if (r == null || !(r.Status == 0 || r.Status == 4))
             return Decide(r, 1, m.MadeBy, null);
-        static string Plus(string t) => t?.Length == 5 && t[2] == ':' ? "+" + t.Remove(2, 1) : t;
         r.FromDate = m.FromDate?.DateTime ?? r.FromDate;
         r.ToDate = m.ToDate?.DateTime ?? r.ToDate;
-        r.FromTime = Plus(m.FromTime);
-        r.ToTime = Plus(m.ToTime);
+        r.FromTime = m.FromTime;
+        r.ToTime = m.ToTime;
         r.LeaveType = m.LeaveType ?? r.LeaveType;
         r.Year = m.Year ?? r.Year;
         return Decide(r, 1, m.MadeBy, null);

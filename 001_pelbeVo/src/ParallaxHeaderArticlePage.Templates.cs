@@ -1,0 +1,39 @@
+using FFImageLoading.Forms;
+using UXDivers.Grial;
+
+namespace pelbeVo
+{
+    /// <summary>
+    /// The named views and the item template loaders that InitializeComponent (.2) uses; the
+    /// loaders build the templates of .3.
+    /// </summary>
+    public partial class ParallaxHeaderArticlePage
+    {
+        ScrollViewScrollBehavior scroll;
+        CachedImage img;
+
+        class kb
+        {
+            public object[] parentValues;
+            public ParallaxHeaderArticlePage root;
+
+            public object LoadDataTemplate() => root.GalleryItemTemplate.CreateContent();
+        }
+
+        class kc
+        {
+            public object[] parentValues;
+            public ParallaxHeaderArticlePage root;
+
+            public object LoadDataTemplate() => root.CardItemTemplate.CreateContent();
+        }
+
+        class kd
+        {
+            public object[] parentValues;
+            public ParallaxHeaderArticlePage root;
+
+            public object LoadDataTemplate() => root.CommentItemTemplate.CreateContent();
+        }
+    }
+}
