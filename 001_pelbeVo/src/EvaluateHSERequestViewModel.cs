@@ -24,7 +24,6 @@ namespace pelbeVo
         public ICommand OnFinishCommand { get; private set; }
 
         public EvaluateHSERequestViewModel(INavigation navigation, HSEUnsafeWork item)
-            : base(true)
         {
             _navigation = navigation;
             OnEvaluateCommand = new Command(async () => await Evaluate());

@@ -15,7 +15,6 @@ namespace pelbeVo
 
         // The page opens the reports itself, so the navigation is not needed here.
         public WaitingHSERequestViewModel(INavigation navigation)
-            : base(true)
         {
             GetWaitingRequestCommand = new Command(async () => await LoadWaitingRequest());
         }
