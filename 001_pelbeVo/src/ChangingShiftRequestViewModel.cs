@@ -214,7 +214,7 @@ namespace pelbeVo
         private void LoadData(MyRequestModel rejecteCF)
         {
             Date = rejecteCF.FromDate.Value.Date;
-            SelectedGroup = GroupList.Where(g => g.Value == rejecteCF.Type).FirstOrDefault();
+            SelectedGroup = GroupList.Where(g => g.Value == rejecteCF.LeaveType).FirstOrDefault();
             Reason = rejecteCF.Notes;
 
         }

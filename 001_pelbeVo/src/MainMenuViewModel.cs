@@ -38,6 +38,7 @@ namespace pelbeVo
                 new MainMenuEntry("SampleListQuickLinks", GrialIconsFont.Link, () => new SamplesListPage(SamplesCatalog.QuickLinksCategory)),
                 new MainMenuEntry("SampleListKnowledsgeBase", GrialIconsFont.Book, () => new KnowledgeBasePage()),
                 new MainMenuEntry("PageTitleProfile", GrialIconsFont.Account, () => new ProfilePage()),
+                new MainMenuEntry("PageTitleAbout", GrialIconsFont.Info, () => new RichAboutPage()),
                 new MainMenuEntry("PageTitleLogin", GrialIconsFont.Account, () => new LoginPage()),
             };
 

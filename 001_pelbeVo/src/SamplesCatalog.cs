@@ -68,6 +68,7 @@ namespace pelbeVo
                     new Sample("PageTitlePermissionRequest", () => new PermissionRequestPage(), "PermissionIcon"),
                     new Sample("PageTitleChangingShiftRequest", () => new ChangingShiftRequestPage()),
                     new Sample("PageTitlePenaltiesRequest", () => new PenaltiesRequestPage()),
+                    new Sample("PageTitleEmployeeRequests", () => new EmployeeRequestsPage(), "MyRequestIcon"),
                     new Sample("PageTitleWaitingRequests", () => new WaitingRequestsPage(), imageIconKey: "WaitingRequestIcon", waitingRequestCount: () => UserSettings.RequestCount.ToString()),
                     new Sample("PageTitleMyVacationsBalance", () => new VacationBalancePage(), "BalanceIcon"),
                     new Sample("PageTitleTimesheet", () => new TimesheetPage()),

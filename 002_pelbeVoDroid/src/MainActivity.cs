@@ -24,8 +24,7 @@ namespace pelbeVo.Droid
             DependencyService.Register<IHTTPClientHandlerCreationService, HTTPClientHandlerCreationService_Android>();
             DependencyService.Register<INativeCookieService, NativeCookieService>();
             DependencyService.Register<IUpdateNotificationBadgeIcon, UpdateBadgeCount>();
-            // RichAboutPage gets the same when it is in the build.
-            SamplesListPage.BackPressed = LoginPage.BackPressed = ProfilePage.BackPressed = KnowledgeBasePage.BackPressed = () => DependencyService.Get<ICloseApplication>().CloseApp();
+            SamplesListPage.BackPressed = LoginPage.BackPressed = ProfilePage.BackPressed = KnowledgeBasePage.BackPressed = RichAboutPage.BackPressed = () => DependencyService.Get<ICloseApplication>().CloseApp();
             LoadApplication(new App());
         }
     }

@@ -50,7 +50,7 @@ app.MapGet("api/hr/UpdateMedicalVacation", (int serial, string userName, int sta
 app.MapGet("api/hr/UpdateMission", (int serial, string userName, int status, string spMail) => s.Decide(s.VM.FirstOrDefault(r => r.serial == serial), status, userName, spMail));
 app.MapGet("api/hr/UpdateOvertime", (int serial, string userName, int status, string spMail) => s.Decide(s.OL.FirstOrDefault(r => r.serial == serial), status, userName, spMail));
 app.MapGet("api/permission/UpdatePermission", (int serial, string userName, int status, string spMail) => s.Decide(s.OL.FirstOrDefault(r => r.serial == serial), status, userName, spMail));
-app.MapGet("api/hr/UpdateChangingRequest", (int serial, string status) => s.Settle(s.Shifts.FirstOrDefault(r => r.ID == serial), status, null));
+app.MapGet("api/hr/UpdateChangingRequest", (int serial, string userName, string status) => s.Settle(s.Shifts.FirstOrDefault(r => r.ID == serial), status, null, userName));
 app.MapGet("api/hr/UpdatePenaltyRequest", (int serial, string status, string spMail) => s.Settle(s.Penalties.FirstOrDefault(r => r.PenaltyID == serial), status, spMail));
 app.MapGet("files/{serial:int}/{name}", (int serial) => s.VM.FirstOrDefault(r => r.serial == serial && r.Data != null) is VacationModel r ? Results.File(r.Data, "application/octet-stream", r.Name) : Results.NotFound());
 

@@ -164,8 +164,8 @@ public class Store
         return Saved;
     }
 
-    // Shift changes ("Approved"/"Rejected"/"Canceled") and penalties ("Accept"/"Reject").
-    public string Settle(dynamic r, string status, string spMail)
+    // Shift changes ("Approved"/"Rejected"/"Canceled"; a rejected one names who rejected it) and penalties ("Accept"/"Reject").
+    public string Settle(dynamic r, string status, string spMail, string userName = null)
     {
         if (r == null)
             return "Request not found";
@@ -174,7 +174,7 @@ public class Store
         if (spMail != null && !WaitsFor(r.WaitingFor, spMail))
             return "This request is not waiting for you";
         r.Status = status == "Accept" ? "Accepted" : status == "Reject" ? "Rejected" : status;
-        r.WaitingFor = "";
+        r.WaitingFor = r.Status == "Rejected" ? userName ?? "" : "";
         return Saved;
     }
 
