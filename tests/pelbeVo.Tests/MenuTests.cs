@@ -1,4 +1,6 @@
-// Issue 4: theme, language and layout direction, and the exit prompt.
+// Issues 3 and 4: every page loads from the menu or the catalog; theme, language and layout
+// direction, and the exit prompt.
+using System;
 using System.Linq;
 using AndroidHost;
 using UXDivers.Grial;
@@ -9,6 +11,32 @@ namespace pelbeVo.Tests
 {
     public class MenuTests
     {
+        [Fact]
+        public void MenuAndCatalogOpenEveryPageAUserOpens()
+        {
+            TestApp.SignIn("karim.fathy@company.example");
+            var listed = Host.Invoke(() =>
+            {
+                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
+                var samples = SamplesCatalog.Categories.Concat(SamplesCatalog.Flows.Values).SelectMany(category => category.Samples);
+                return menu.MainMenuEntries.Select(entry => entry.CreatePage()).Concat(samples.Select(sample => sample.CreatePage()))
+                    .SelectMany(page => page is NavigationPage navigation ? new[] { page, navigation.RootPage } : new[] { page })
+                    .Select(page => page.GetType()).Where(type => type != typeof(SamplesListPage)).ToList();
+            });
+            // Pages opened from another page take what they show as an argument (the product's view
+            // too, from the product lists); walkthrough steps are parts of their walkthrough.
+            var opened = typeof(App).Assembly.GetTypes().Where(type => typeof(Page).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null
+                && !typeof(WalkthroughBaseStepItemTemplate).IsAssignableFrom(type)
+                && !new[] { typeof(WalkthroughBasePage), typeof(RootFlyoutPage), typeof(ProductItemViewPage) }.Contains(type));
+            Assert.Empty(opened.Except(listed));
+            Assert.Equal(listed.Count, listed.Distinct().Count());
+
+            Assert.IsType<ProfilePage>(TestApp.OpenMenu("PageTitleProfile"));
+            var hr = (SampleListViewModelBase)TestApp.OpenMenu("StringHRM").BindingContext;
+            Host.Invoke(() => hr.SampleSelected(hr.Samples.First()));
+            Assert.True(Host.WaitFor(() => Host.CurrentPage is VacationRequestPage));
+        }
+
         [Fact]
         public void DarkThemeSettingMergesTheDarkTheme()
         {
