@@ -200,8 +200,9 @@ public class Store
         if (e == null)
             return null;
         site = string.IsNullOrEmpty(site) ? e.Site : site;
+        // The seed gives each balance's year relative to this year: -1, 0 or 1.
         int Balance(int year, bool annual) => Seed.Balances.FirstOrDefault(b => b.Employee == code && b.Year == year) is AzureBalances b ? (int)(annual ? b.AnnualBalance : b.CasualBalance) : 0;
-        var y = DateTime.Now.Year;
+        var y = 0;
         return new VacationModel
         {
             Employee = code, EmployeeName = e.Name, Plant = site, Department = e.Department, Position = e.Position, ManagerMail = e.ManagerMail,
