@@ -15,7 +15,7 @@ namespace pelbeVo {
 			root.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 
 			var uncheckedGrid = new Grid();
-			((INameScope)nameScope).RegisterName("Unchecked", uncheckedGrid);
+			nameScope.RegisterName("Unchecked", uncheckedGrid);
 			uncheckedGrid.StyleId = "Unchecked";
 			Grid.SetColumn(uncheckedGrid, 0);
 
@@ -35,7 +35,7 @@ namespace pelbeVo {
 			root.Children.Add(uncheckedGrid);
 
 			var checkedGrid = new Grid();
-			((INameScope)nameScope).RegisterName("Checked", checkedGrid);
+			nameScope.RegisterName("Checked", checkedGrid);
 			checkedGrid.StyleId = "Checked";
 			// Shares column 0 with the unchecked grid, so both indicators overlay each other in
 			// the same 24×24 cell.

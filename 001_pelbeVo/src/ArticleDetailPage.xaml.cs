@@ -35,7 +35,7 @@ namespace pelbeVo
             if (e.Item == null)
                 return;
 
-            Comments _Comments = e.Item as Comments;
+            Comments _Comments = Comments_List.SelectedItem as Comments;
             string Comment_ID = _Comments.ID.ToString();
             DisplayAlert("Tap", "Tapped " + _Comments.Comment, "OK");
         }

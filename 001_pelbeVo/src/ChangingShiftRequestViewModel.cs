@@ -207,8 +207,8 @@ namespace pelbeVo
         }
 
         /// <summary>
-        /// FromDate must have a value, or reading Value throws. If the rejected Type matches no
-        /// group Value, SelectedGroup stays null and the user must pick a group again before
+        /// FromDate must have a value, or reading Value throws. If the rejected LeaveType (its
+        /// shift group) matches no group Value, SelectedGroup stays null and the user must pick a group again before
         /// resubmitting.
         /// </summary>
         private void LoadData(MyRequestModel rejecteCF)

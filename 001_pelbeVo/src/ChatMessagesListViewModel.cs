@@ -22,6 +22,8 @@ namespace pelbeVo
 
             public string When { get; set; }
 
+            public bool IsRead { get; set; }
+
             public Contact From { get; set; }
         }
 

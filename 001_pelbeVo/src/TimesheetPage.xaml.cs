@@ -254,8 +254,7 @@ namespace pelbeVo
         {
             try
             {
-                // The page is hidden before navigation, which passes IsAdminView = true as a
-                // parameter to the "TimesheetPage" route.
+                // The page is hidden, then pushes a TimesheetPage with IsAdminView = true.
                 IsVisible = false;
                 await Navigation.PushAsync(new TimesheetPage(true));
             }

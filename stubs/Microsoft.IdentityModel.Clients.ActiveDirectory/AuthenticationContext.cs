@@ -8,12 +8,12 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
 {
     public class AuthenticationContext
     {
+        readonly string _authority;
+
         public AuthenticationContext(string authority)
         {
-            Authority = authority;
+            _authority = authority;
         }
-
-        public string Authority { get; }
 
         public TokenCache TokenCache => TokenCache.DefaultShared;
 
@@ -22,8 +22,8 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
         {
             var account = Environment.GetEnvironmentVariable("PELBEVO_ACCOUNT");
             if (string.IsNullOrEmpty(account))
-                return Task.FromException<AuthenticationResult>(new AdalException("authentication_canceled", "No account signed in (PELBEVO_ACCOUNT is not set)."));
-            TokenCache.Add(new TokenCacheItem(Authority, account));
+                return Task.FromException<AuthenticationResult>(new OperationCanceledException("No account signed in (PELBEVO_ACCOUNT is not set)."));
+            TokenCache.Add(new TokenCacheItem(_authority));
             return Task.FromResult(new AuthenticationResult(account));
         }
     }
@@ -32,7 +32,7 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
     {
         readonly List<TokenCacheItem> _items = new List<TokenCacheItem>();
 
-        public static TokenCache DefaultShared { get; } = new TokenCache();
+        internal static TokenCache DefaultShared { get; } = new TokenCache();
 
         public IEnumerable<TokenCacheItem> ReadItems()
         {
@@ -64,15 +64,12 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
 
     public class TokenCacheItem
     {
-        internal TokenCacheItem(string authority, string accessToken)
+        internal TokenCacheItem(string authority)
         {
             Authority = authority;
-            AccessToken = accessToken;
         }
 
         public string Authority { get; }
-
-        public string AccessToken { get; }
     }
 
     public class AuthenticationResult
@@ -90,15 +87,5 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
         public PlatformParameters(Activity callerActivity)
         {
         }
-    }
-
-    public class AdalException : Exception
-    {
-        public AdalException(string errorCode, string message) : base(message)
-        {
-            ErrorCode = errorCode;
-        }
-
-        public string ErrorCode { get; }
     }
 }

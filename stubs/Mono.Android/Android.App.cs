@@ -42,8 +42,6 @@ namespace Android.App
         public static Context Context { get; } = new Application();
 
         internal static string DataDir => System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData, System.Environment.SpecialFolderOption.Create);
-
-        public override Context ApplicationContext => this;
     }
 
     // How the host (the OS's part) drives an activity's lifecycle.

@@ -12,7 +12,7 @@ namespace Android.Content
 
         static readonly ContentResolver Resolver = new ContentResolver();
 
-        public virtual Context ApplicationContext => Android.App.Application.Context;
+        public Context ApplicationContext => Android.App.Application.Context;
 
         public ContentResolver ContentResolver => Resolver;
 

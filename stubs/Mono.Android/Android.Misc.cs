@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android (the Android OS is the host): secure settings, toasts, cookies, uris, resource ids.
 using System;
 using System.IO;
-using System.Net;
 using System.Security.Cryptography;
 using Android.Content;
 
@@ -54,10 +53,10 @@ namespace Android.Webkit
     {
         public static CookieManager Instance { get; } = new CookieManager();
 
-        // The web views' cookie store.
-        public CookieContainer Cookies { get; private set; } = new CookieContainer();
-
-        public void RemoveAllCookie() => Cookies = new CookieContainer();
+        // No web view keeps cookies on this host, so there are none to remove.
+        public void RemoveAllCookie()
+        {
+        }
     }
 }
 

@@ -23,9 +23,7 @@ namespace Android.OS
 
     public static class Environment
     {
-        public const string MediaMounted = "mounted";
-
-        public static string ExternalStorageState => MediaMounted;
+        public static string ExternalStorageState => "mounted";
 
         public static Java.IO.File ExternalStorageDirectory => new Java.IO.File(Directory.CreateDirectory(Path.Combine(Android.App.Application.DataDir, "external")).FullName);
     }
@@ -34,11 +32,12 @@ namespace Android.OS
     public sealed class Looper : SynchronizationContext
     {
         readonly BlockingCollection<(SendOrPostCallback, object)> _queue = new BlockingCollection<(SendOrPostCallback, object)>();
+        readonly Thread _thread;
 
         Looper()
         {
-            Thread = new Thread(Loop) { Name = "main", IsBackground = true };
-            Thread.Start();
+            _thread = new Thread(Loop) { Name = "main", IsBackground = true };
+            _thread.Start();
         }
 
         public static Looper MainLooper { get; } = new Looper();
@@ -46,9 +45,7 @@ namespace Android.OS
         // Exceptions that escaped work on the main thread (on a device they would end the app).
         public static List<Exception> Crashes { get; } = new List<Exception>();
 
-        public Thread Thread { get; }
-
-        public static Looper MyLooper() => Thread.CurrentThread == MainLooper.Thread ? MainLooper : null;
+        public static Looper MyLooper() => Thread.CurrentThread == MainLooper._thread ? MainLooper : null;
 
         public override void Post(SendOrPostCallback d, object state) => _queue.Add((d, state));
 

@@ -15,6 +15,7 @@ namespace UXDivers.Grial
         All = Top | Bottom | Left | Right
     }
 
+    // A Get method is kept only where XamlC needs one (a value set on an element of a compiled page).
     public static class Effects
     {
         public static readonly BindableProperty ApplyIOSSafeAreaAsPaddingProperty = Bp.Attached<IOSSafeArea>(typeof(Effects), "ApplyIOSSafeAreaAsPadding");
@@ -48,9 +49,7 @@ namespace UXDivers.Grial
 
         public static BorderStyle GetBorderStyle(BindableObject view) => (BorderStyle)view.GetValue(BorderStyleProperty);
         public static float GetBorderCornerRadius(BindableObject view) => (float)view.GetValue(BorderCornerRadiusProperty);
-        public static float GetHorizontalPadding(BindableObject view) => (float)view.GetValue(HorizontalPaddingProperty);
         public static Color GetBorderColor(BindableObject view) => (Color)view.GetValue(BorderColorProperty);
-        public static Color GetPlaceholderColor(BindableObject view) => (Color)view.GetValue(PlaceholderColorProperty);
     }
 
     public static class EditorProperties
@@ -63,11 +62,8 @@ namespace UXDivers.Grial
         public static readonly BindableProperty PlaceholderProperty = Bp.Attached<string>(typeof(EditorProperties), "Placeholder");
 
         public static BorderStyle GetBorderStyle(BindableObject view) => (BorderStyle)view.GetValue(BorderStyleProperty);
-        public static float GetBorderCornerRadius(BindableObject view) => (float)view.GetValue(BorderCornerRadiusProperty);
         public static float GetHorizontalPadding(BindableObject view) => (float)view.GetValue(HorizontalPaddingProperty);
         public static TextAlignment GetHorizontalTextAlignment(BindableObject view) => (TextAlignment)view.GetValue(HorizontalTextAlignmentProperty);
-        public static Color GetBorderColor(BindableObject view) => (Color)view.GetValue(BorderColorProperty);
-        public static string GetPlaceholder(BindableObject view) => (string)view.GetValue(PlaceholderProperty);
     }
 
     public static class PickerProperties
@@ -78,8 +74,6 @@ namespace UXDivers.Grial
         public static readonly BindableProperty HorizontalTextAlignmentProperty = Bp.Attached<TextAlignment>(typeof(PickerProperties), "HorizontalTextAlignment");
 
         public static BorderStyle GetBorderStyle(BindableObject view) => (BorderStyle)view.GetValue(BorderStyleProperty);
-        public static float GetBorderCornerRadius(BindableObject view) => (float)view.GetValue(BorderCornerRadiusProperty);
-        public static float GetHorizontalPadding(BindableObject view) => (float)view.GetValue(HorizontalPaddingProperty);
         public static TextAlignment GetHorizontalTextAlignment(BindableObject view) => (TextAlignment)view.GetValue(HorizontalTextAlignmentProperty);
     }
 
@@ -93,9 +87,6 @@ namespace UXDivers.Grial
     {
         public static readonly BindableProperty MirrorProperty = Bp.Attached<bool>(typeof(Rtl), "Mirror");
         public static readonly BindableProperty MirrorBehaviorProperty = Bp.Attached<RtlMirrorBehavior>(typeof(Rtl), "MirrorBehavior");
-
-        public static bool GetMirror(BindableObject view) => (bool)view.GetValue(MirrorProperty);
-        public static RtlMirrorBehavior GetMirrorBehavior(BindableObject view) => (RtlMirrorBehavior)view.GetValue(MirrorBehaviorProperty);
     }
 
     public static class GrialNavigationPage

@@ -33,9 +33,7 @@ namespace UXDivers.Grial
         CubicInOut
     }
 
-    /// <summary>
-    /// Sets a value of the element it is attached to from Progress (no animation is drawn).
-    /// </summary>
+    // Sets a value of the element it is attached to from Progress (no animation is drawn).
     public abstract class AnimatedBaseBehavior : Behavior<VisualElement>
     {
         public static readonly BindableProperty ProgressProperty = Bp.Of<AnimatedBaseBehavior, double>(nameof(Progress), 0d, b => b.Update());
@@ -60,9 +58,7 @@ namespace UXDivers.Grial
         protected abstract void Update();
     }
 
-    /// <summary>
-    /// Maps Progress from [ProgressStart, ProgressEnd] to an eased fraction in [0, 1].
-    /// </summary>
+    // Maps Progress from [ProgressStart, ProgressEnd] to an eased fraction in [0, 1].
     public abstract class AnimatedIntervalBaseBehavior : AnimatedBaseBehavior
     {
         public static readonly BindableProperty ProgressStartProperty = Bp.Of<AnimatedIntervalBaseBehavior, double>(nameof(ProgressStart), 0d, b => b.Update());
@@ -119,9 +115,7 @@ namespace UXDivers.Grial
         protected override void Apply(VisualElement target, double value) => target.TranslationY = value;
     }
 
-    /// <summary>
-    /// Checks the Entry's text each time it changes; IsValid is true until the first check.
-    /// </summary>
+    // Checks the Entry's text each time it changes; IsValid is true until the first check.
     public abstract class TextValidatorBehavior : Behavior<Entry>
     {
         public static readonly BindableProperty IsValidProperty = Bp.Of<TextValidatorBehavior, bool>(nameof(IsValid), true);

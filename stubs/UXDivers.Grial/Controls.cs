@@ -15,9 +15,9 @@ namespace UXDivers.Grial
                 propertyChanged: changed == null ? null : (BindableProperty.BindingPropertyChangedDelegate)((b, o, n) => changed((TOwner)b)));
         }
 
-        internal static BindableProperty Attached<T>(Type owner, string name, T defaultValue = default)
+        internal static BindableProperty Attached<T>(Type owner, string name)
         {
-            return BindableProperty.CreateAttached(name, typeof(T), owner, defaultValue);
+            return BindableProperty.CreateAttached(name, typeof(T), owner, default(T));
         }
     }
 
@@ -30,9 +30,7 @@ namespace UXDivers.Grial
         public double ShadowOpacity { get => (double)GetValue(ShadowOpacityProperty); set => SetValue(ShadowOpacityProperty, value); }
     }
 
-    /// <summary>
-    /// A tap toggles IsChecked; the template parts named "Checked" and "Unchecked" show the state.
-    /// </summary>
+    // A tap toggles IsChecked; the template parts named "Checked" and "Unchecked" show the state.
     public class Checkbox : ContentView
     {
         public static readonly BindableProperty IsCheckedProperty = Bp.Of<Checkbox, bool>(nameof(IsChecked), false, c => c.OnIsCheckedChanged(), BindingMode.TwoWay);
@@ -87,10 +85,8 @@ namespace UXDivers.Grial
         Bottom
     }
 
-    /// <summary>
-    /// A strip of TabItems (each drawn by TabItemControlTemplate) and a content area that shows
-    /// the Content of the selected tab only. Tapping a tab selects it.
-    /// </summary>
+    // A strip of TabItems (each drawn by TabItemControlTemplate) and a content area that shows
+    // the Content of the selected tab only. Tapping a tab selects it.
     [ContentProperty(nameof(Tabs))]
     public class TabControl : Grid
     {
@@ -178,9 +174,7 @@ namespace UXDivers.Grial
         }
     }
 
-    /// <summary>
-    /// One tab: the TemplatedView itself is the tab header; Content is shown by the TabControl.
-    /// </summary>
+    // One tab: the TemplatedView itself is the tab header; Content is shown by the TabControl.
     [ContentProperty(nameof(Content))]
     public class TabItem : TemplatedView
     {

@@ -5,9 +5,7 @@ using Xamarin.Forms;
 
 namespace UXDivers.Grial
 {
-    /// <summary>
-    /// Compares the bound number (with Threshold where the test uses one) and gives TrueValue or FalseValue.
-    /// </summary>
+    // Compares the bound number (with Threshold where the test uses one) and gives TrueValue or FalseValue.
     public abstract class NumberTestConverter<T> : IValueConverter
     {
         public T TrueValue { get; set; }
@@ -85,9 +83,7 @@ namespace UXDivers.Grial
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
 
-    /// <summary>
-    /// Picks TrueDataTemplate or FalseDataTemplate by the bool property MemberName of the item.
-    /// </summary>
+    // Picks TrueDataTemplate or FalseDataTemplate by the bool property MemberName of the item.
     public class BoolMemberTemplateSelector : DataTemplateSelector
     {
         public string MemberName { get; set; }

@@ -62,10 +62,8 @@ namespace UXDivers.Grial
         First
     }
 
-    /// <summary>
-    /// A scrolling stack with one view per item of ItemsSource; the selected item uses
-    /// SelectedItemTemplate when one is set.
-    /// </summary>
+    // A scrolling stack with one view per item of ItemsSource; the selected item uses
+    // SelectedItemTemplate when one is set.
     public class Repeater : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(Repeater), null,
@@ -140,9 +138,7 @@ namespace UXDivers.Grial
         }
     }
 
-    /// <summary>
-    /// Lays one view per item of ItemsSource in rows of ColumnCount cells.
-    /// </summary>
+    // Lays one view per item of ItemsSource in rows of ColumnCount cells.
     public class GridView : Grid
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(GridView), null,
@@ -195,18 +191,14 @@ namespace UXDivers.Grial
         None
     }
 
-    // Same order as TextAlignment, which it maps to.
+    // Maps to TextAlignment.
     public enum DataGridVerticalAlignment
     {
-        Start,
-        Center,
-        End
+        Center = (int)TextAlignment.Center
     }
 
-    /// <summary>
-    /// A header row and one row per item of ItemsSource, one cell per column. A tap on a sortable
-    /// column's header sorts the rows by its BindingPath (again to reverse); a tap on a row selects it.
-    /// </summary>
+    // A header row and one row per item of ItemsSource, one cell per column. A tap on a sortable
+    // column's header sorts the rows by its BindingPath (again to reverse); a tap on a row selects it.
     public class DataGrid : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(DataGrid), null,
@@ -284,8 +276,6 @@ namespace UXDivers.Grial
 
         private void Build()
         {
-            if (ColumnDefinitions == null)
-                return;
             grid.Children.Clear();
             grid.ColumnDefinitions.Clear();
             grid.RowDefinitions.Clear();

@@ -17,10 +17,8 @@ namespace UXDivers.Grial
         RightToLeft
     }
 
-    /// <summary>
-    /// The source of every Translate binding: reads the app's strings (the resx class instance
-    /// kept in Application.Current.Resources["DefaultStringResources"]) for the current UI culture.
-    /// </summary>
+    // The source of every Translate binding: reads the app's strings (the resx class instance
+    // kept in Application.Current.Resources["DefaultStringResources"]) for the current UI culture.
     public sealed class Translator : INotifyPropertyChanged
     {
         public static Translator Current { get; } = new Translator();
@@ -67,10 +65,8 @@ namespace UXDivers.Grial
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
     }
 
-    /// <summary>
-    /// Landscape when the application's main page is wider than tall; portrait otherwise,
-    /// including while nothing has been laid out.
-    /// </summary>
+    // Landscape when the application's main page is wider than tall; portrait otherwise,
+    // including while nothing has been laid out.
     internal sealed class OrientationState : INotifyPropertyChanged
     {
         internal static readonly OrientationState Current = new OrientationState();
@@ -129,25 +125,21 @@ namespace UXDivers.Grial
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
 
-    /// <summary>
-    /// Gives a binding whose value follows the orientation: the value set for the current
-    /// orientation and idiom, else for the orientation, else Default, else the target property's default.
-    /// </summary>
+    // Gives a binding whose value follows the orientation: the value set for the current
+    // orientation and idiom, else for the orientation, else Default, else the target property's default.
     public abstract class OnOrientation<T> : IMarkupExtension<Binding>
     {
         private readonly Dictionary<string, T> values = new Dictionary<string, T>();
 
-        public T Default { get => Get(); set => Set(value); }
-        public T Portrait { get => Get(); set => Set(value); }
-        public T Landscape { get => Get(); set => Set(value); }
-        public T PortraitPhone { get => Get(); set => Set(value); }
-        public T LandscapePhone { get => Get(); set => Set(value); }
-        public T PortraitTablet { get => Get(); set => Set(value); }
-        public T LandscapeTablet { get => Get(); set => Set(value); }
-        public T PortraitDesktop { get => Get(); set => Set(value); }
-        public T LandscapeDesktop { get => Get(); set => Set(value); }
-
-        private T Get([CallerMemberName] string name = null) => values.TryGetValue(name, out var value) ? value : default;
+        public T Default { set => Set(value); }
+        public T Portrait { set => Set(value); }
+        public T Landscape { set => Set(value); }
+        public T PortraitPhone { set => Set(value); }
+        public T LandscapePhone { set => Set(value); }
+        public T PortraitTablet { set => Set(value); }
+        public T LandscapeTablet { set => Set(value); }
+        public T PortraitDesktop { set => Set(value); }
+        public T LandscapeDesktop { set => Set(value); }
 
         private void Set(T value, [CallerMemberName] string name = null) => values[name] = value;
 

@@ -59,7 +59,7 @@ namespace Xamarin.Essentials
 
     public struct DisplayInfo
     {
-        // The host has one pixel per unit.
-        public double Density => 1;
+        // As the host's screen (Forms' Device.Info): 2.625 pixels a unit.
+        public double Density => 2.625;
     }
 }

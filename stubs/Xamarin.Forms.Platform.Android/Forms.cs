@@ -107,7 +107,6 @@ namespace Xamarin.Forms.Platform.Android
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
     }
 
-    // Animation frames, about 60 a second, on the main thread.
     // The app's own storage: a folder in its data folder (Forms keeps its image cache there).
     class FolderStore : IIsolatedStorageFile
     {
@@ -126,6 +125,7 @@ namespace Xamarin.Forms.Platform.Android
         public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(new FileStream(Path.Combine(Root, path), mode, access, share));
     }
 
+    // Animation frames, about 60 a second, on the main thread.
     class FrameTicker : Ticker
     {
         Timer _timer;

@@ -23,7 +23,7 @@ namespace pelbeVo.Tests
         public async Task VacationIsSubmittedWaitsForTheManagerAndIsApproved()
         {
             SignIn(Omar, Tarek.Mail);
-            var day = DateTime.Today.AddDays(7);
+            var day = DateTime.UtcNow.Date.AddDays(7);
             var note = "Family trip " + Guid.NewGuid();
             // Built as VacationRequestViewModel.SubmitRequest builds it.
             var reply = await HrManger.DefaultManager.AddVacationRequestAsync(new AzureVacations

@@ -14,6 +14,8 @@ namespace pelbeVo.Tests
         {
             TestApp.SignIn("karim.fathy@company.example");
             Assert.Equal("10002", App.Employee.PostalCode);
+            Assert.Equal("Karim Fathy", App.Employee.DisplayName);
+            Assert.False(string.IsNullOrEmpty(App.Employee.Department));
             Assert.Equal("karim.fathy@company.example", UserSettings.Mail);
             Assert.Equal("mona.adel@company.example", UserSettings.ManagerMail);
             Assert.Equal("HQ", UserSettings.Site);

@@ -1,7 +1,9 @@
 // Starts the app as AndroidHost does and signs in the way the user does, for the tests.
 using System;
+using System.Globalization;
 using System.Linq;
 using AndroidHost;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 
 namespace pelbeVo.Tests
@@ -9,13 +11,22 @@ namespace pelbeVo.Tests
     static class TestApp
     {
         /// <summary>
-        /// A fresh app showing the login page; alerts nobody answers are cancelled.
+        /// A fresh app on a device set to English, showing the login page; alerts nobody answers
+        /// are cancelled.
         /// </summary>
         public static void Start(string account = null)
         {
             Environment.SetEnvironmentVariable("PELBEVO_ACCOUNT", account);
             Host.CancelAlertsWhenNoAnswer = true;
             App.Employee = null;
+            Host.Run(async () =>
+            {
+                CultureInfo.CurrentUICulture = new CultureInfo("en");
+                while (PopupNavigation.Instance.PopupStack.Count > 0)
+                {
+                    await PopupNavigation.Instance.PopAsync();
+                }
+            });
             Host.Start();
             Host.WaitFor(() => Host.CurrentPage is LoginPage);
         }

@@ -52,6 +52,9 @@ namespace pelbeVo.Tests
             Host.Invoke(() => Find<WebView>(portal, "WebView").SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, expected[0].Item2)));
             Assert.True(Host.Invoke(() => indicator.IsVisible));
 
+            var knowledgeBase = TestApp.OpenMenu("SampleListKnowledsgeBase");
+            Assert.Equal("https://companyportal.example/sites/intranet/SitePages/FAQ.aspx", Address(knowledgeBase));
+
             foreach (var (type, address) in expected)
             {
                 Assert.Equal(address, Host.Invoke(() => Address((Page)System.Activator.CreateInstance(type))));
