@@ -8,7 +8,7 @@ namespace pelbeVo {
 			var root = new Grid();
 			// The name scope lets the "Unchecked" and "Checked" grids be looked up by name within
 			// this template.
-			var nameScope = new NameScope();
+			INameScope nameScope = new NameScope();
 			NameScope.SetNameScope(root, nameScope);
 
 			root.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });

@@ -14,6 +14,8 @@ namespace pelbeVo
         /// </summary>
         public static bool IsAnimationFinished;
         public static User Employee;
+        // The Checkbox style's template, built by CreateCheckTemplateContent.
+        internal static readonly ControlTemplate CheckTemplate = new ControlTemplate(CreateCheckTemplateContent);
 
         public App()
         {

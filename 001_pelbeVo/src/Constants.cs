@@ -1,5 +1,3 @@
-// Settings of the app: the HR web API's and the directory's addresses come from the machine settings
-// PELBEVO_API_URL and PELBEVO_GRAPH_URL.
 using System;
 
 namespace pelbeVo

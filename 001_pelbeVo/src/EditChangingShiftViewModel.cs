@@ -1,4 +1,3 @@
-// My shift-change request as listed: who it waits for or who rejected it; cancel while pending, resubmit once rejected.
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Rg.Plugins.Popup.Services;

@@ -5,7 +5,6 @@ using UXDivers.Grial;
 
 namespace pelbeVo
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class EditOvertimeRequestPage : ContentPage
 	{
 		/// <summary>

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace pelbeVo
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EmployeeRequestsPage : ContentPage
     {
         private void __InitComponentRuntime()

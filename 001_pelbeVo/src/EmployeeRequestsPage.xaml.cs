@@ -14,6 +14,7 @@ namespace pelbeVo
 		public EmployeeRequestsPage()
 		{
 			InitializeComponent();
+			VacationListView.ItemTemplate = MissionListView.ItemTemplate = OvertimeListView.ItemTemplate = PermissionListView.ItemTemplate = ChangingShiftListView.ItemTemplate = CreateRequestItemTemplate();
 			BindingContext = vm = new MyRequestViewModel(Navigation);
 		}
 		protected override void OnAppearing()

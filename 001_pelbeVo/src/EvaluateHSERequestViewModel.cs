@@ -1,4 +1,3 @@
-// One HSE report (EvaluateHSERequestPage): its details, the evaluation of the engineer and then of the plant manager, and at last the procedure rows that close it.
 using System;
 using System.Collections.ObjectModel;
 using System.IO;

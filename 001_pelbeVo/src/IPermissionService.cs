@@ -1,4 +1,3 @@
-// Refit client of the HR web API's permission (late/leave) requests; the routes are this project's own.
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

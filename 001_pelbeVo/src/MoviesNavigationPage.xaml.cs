@@ -9,7 +9,7 @@ namespace pelbeVo
     {
         public MoviesNavigationPage()
         {
-            this.InitializeComponent();
+
         }
         public MoviesNavigationPage(Page root) : base(root)
         {

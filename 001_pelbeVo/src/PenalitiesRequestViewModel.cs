@@ -221,6 +221,7 @@ namespace pelbeVo
                     Employee = IssueCode,
                     IssueFrom = App.Employee.DisplayName,
                     IssueTo = IssueName,
+                    EmployeeMail = IssueCode,
                     Value = SelectedValue.Value,
                     ManagerMail = UserSettings.ManagerMail.ToLower(),
                     Department = App.Employee.Department,

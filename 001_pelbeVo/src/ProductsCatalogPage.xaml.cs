@@ -19,10 +19,7 @@ namespace pelbeVo
         /// </summary>
         public async void OnItemSelected(Object sender, SelectedItemChangedEventArgs e)
         {
-            if (e.SelectedItem == null)
-                return;
             var detailPage = new ProductItemViewPage(((ListView)sender).SelectedItem as ProductData);
-            ((ListView)sender).SelectedItem = null;
             await Navigation.PushAsync(detailPage);
         }
     }

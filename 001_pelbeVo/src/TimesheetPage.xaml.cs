@@ -254,9 +254,13 @@ namespace pelbeVo
         {
             try
             {
-                // The page is hidden, then pushes a TimesheetPage with IsAdminView = true.
+                // The page is hidden before navigation, which passes IsAdminView = true as a
+                // parameter to the "TimesheetPage" route.
                 IsVisible = false;
-                await Navigation.PushAsync(new TimesheetPage(true));
+                await Shell.Current.GoToAsync("TimesheetPage", true, new Dictionary<string, object>
+                {
+                    ["IsAdminView"] = true
+                });
             }
             catch(Exception ex)
             {

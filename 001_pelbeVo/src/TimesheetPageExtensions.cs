@@ -1,4 +1,6 @@
-// What TimesheetPage's code-behind calls beside its view model: Translate(), the IsCell mark and a list's Refresh().
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using UXDivers.Grial;
 using Xamarin.Forms;
 
@@ -23,5 +25,12 @@ namespace pelbeVo
             list.ItemsSource = null;
             list.ItemsSource = items;
         }
+    }
+
+    public static class ShellExtensions
+    {
+        // Forms' Shell takes a route's parameters in its query string.
+        public static Task GoToAsync(this Shell shell, string route, bool animate, IDictionary<string, object> parameters) =>
+            shell.GoToAsync(route + "?" + string.Join("&", parameters.Select(p => p.Key + "=" + p.Value)), animate);
     }
 }

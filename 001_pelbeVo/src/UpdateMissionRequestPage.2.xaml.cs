@@ -2,14 +2,10 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using pelbeVo.Services;
-using pelbeVo.Model;
 using Xamarin.Essentials;
-using pelbeVo.Translations;
 
 namespace pelbeVo
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UpdateMissionRequestPage : ContentPage
     {
         /// <summary>

@@ -1,14 +1,9 @@
-using pelbeVo.Managers;
-using pelbeVo.Models;
-using pelbeVo.ViewModels.HRM.Requests;
-using pelbeVo.ViewModels.HRM.Requests.Penalty;
 using UXDivers.Grial;
 using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
 
 namespace pelbeVo
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UpdatePenaltiesRequestPage : Xamarin.Forms.ContentPage
     {
         /// <summary>

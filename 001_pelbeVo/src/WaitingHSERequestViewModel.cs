@@ -1,4 +1,3 @@
-// The HSE reports waiting for the signed-in user's evaluation (WaitingHSERequestsPage).
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;

@@ -10,6 +10,12 @@ namespace pelbeVo
         public WaitingRequestsPage()
         {
             InitializeComponent();
+            VacationListView.ItemTemplate = new DataTemplate(new FirstListItemTemplate { root = this }.LoadDataTemplate);
+            MissionListView.ItemTemplate = new DataTemplate(new SecondListItemTemplate { root = this }.LoadDataTemplate);
+            OvertimeListView.ItemTemplate = new DataTemplate(new ThirdListItemTemplate { root = this }.LoadDataTemplate);
+            PermissionListView.ItemTemplate = new DataTemplate(new FourthListItemTemplate { root = this }.LoadDataTemplate);
+            PenaltiesListView.ItemTemplate = new DataTemplate(new FifthListItemTemplate { root = this }.LoadDataTemplate);
+            ChangingShiftListView.ItemTemplate = new DataTemplate(new SixthListItemTemplate { root = this }.LoadDataTemplate);
 
             // The view model gets this page's Navigation and is kept for reloading in OnAppearing.
             BindingContext = vm = new WaitingRequestViewModel(Navigation);

@@ -1,4 +1,3 @@
-// The app's activity: the host creates it and runs its lifecycle, as Android does.
 using Android.App;
 using Android.Content.Res;
 using Android.OS;

@@ -103,6 +103,8 @@ namespace pelbeVo.Tests
             var inbox = OpenInbox(Tarek);
             for (int tab = 0; tab < types.Length; tab++)
             {
+                var list = (ListView)Find<TabControl>(Host.CurrentPage).Tabs[tab].Content;
+                Assert.IsType<WatingRequestItemTemplate>(Host.Invoke(() => ((ViewCell)list.ItemTemplate.CreateContent()).View));
                 Assert.IsType(types[tab].Item2, Tap(tab, notes[tab]));
                 Host.Back();
                 Assert.True(Host.WaitFor(() => Host.CurrentPage is WaitingRequestsPage && !inbox.IsBusy));

@@ -24,10 +24,12 @@ namespace pelbeVo.Tests
                     .Select(page => page.GetType()).Where(type => type != typeof(SamplesListPage)).ToList();
             });
             // Pages opened from another page take what they show as an argument (the product's view
-            // too, from the product lists); walkthrough steps are parts of their walkthrough.
+            // too, from the product lists, and the request pages that also have an empty form's
+            // constructor); walkthrough steps are parts of their walkthrough.
             var opened = typeof(App).Assembly.GetTypes().Where(type => typeof(Page).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null
                 && !typeof(WalkthroughBaseStepItemTemplate).IsAssignableFrom(type)
-                && !new[] { typeof(WalkthroughBasePage), typeof(RootFlyoutPage), typeof(ProductItemViewPage) }.Contains(type));
+                && !new[] { typeof(WalkthroughBasePage), typeof(RootFlyoutPage), typeof(ProductItemViewPage), typeof(EditOvertimeRequestPage),
+                    typeof(UpdateChangingShiftRequestPage), typeof(UpdateMissionRequestPage), typeof(UpdatePenaltiesRequestPage) }.Contains(type));
             Assert.Empty(opened.Except(listed));
             Assert.Equal(listed.Count, listed.Distinct().Count());
 
@@ -61,7 +63,7 @@ namespace pelbeVo.Tests
             TestApp.Start();
             TestApp.OpenMenu("SampleListHome");
             void Swap() => Host.Invoke(() => ((IMenuItemController)SamplesListPage._SwapToolbarItem).Activate());
-            Assert.Equal("Home", Translator.Current["SampleListHome"]);
+            Assert.Equal("Home", Host.Invoke(() => Translator.Current["SampleListHome"]));
 
             Swap();
             Assert.Equal("الرئيسية", Host.Invoke(() => Translator.Current["SampleListHome"]));

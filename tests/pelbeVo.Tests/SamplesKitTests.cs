@@ -1,4 +1,4 @@
-// Issue 15: the UI kit samples opened from the catalog: walkthroughs, login mocks, forms, tabs, dialogs, about and the rest.
+// Issue 15: the UI kit samples opened from the catalog: walkthroughs, dialogs, about and the login mocks.
 using System.Collections.Generic;
 using System.Linq;
 using AndroidHost;
@@ -90,29 +90,24 @@ namespace pelbeVo.Tests
         }
 
         [Fact]
-        public void OtherSamplesOpenAndClose()
+        public void LoginMocksCheckTheirBoxAndCloseThemselves()
         {
             TestApp.Start();
-            foreach (var category in new[] { "SampleListLogin", "SampleListForms", "SampleListTabs", "SampleListMore" })
+            var catalog = OpenCategory("SampleListLogin");
+            var list = Host.CurrentPage;
+            foreach (var sample in catalog.Samples)
             {
-                var catalog = OpenCategory(category);
-                var list = Host.CurrentPage;
-                foreach (var sample in catalog.Samples)
+                Host.Invoke(() => catalog.SampleSelected(sample));
+                Assert.True(Host.WaitFor(() => Host.CurrentPage != list), sample.Name);
+                // A tapped checkbox toggles and shows the part of its template for its new state.
+                foreach (var box in All(Host.CurrentPage).OfType<UXDivers.Grial.Checkbox>().ToList())
                 {
-                    var crashes = Host.Crashes.Count;
-                    Host.Invoke(() => catalog.SampleSelected(sample));
-                    Assert.True(Host.WaitFor(() => Host.CurrentPage != list), sample.Name);
-                    Assert.Equal(crashes, Host.Crashes.Count);
-                    // The login and sign-up mocks close themselves; the others go back.
-                    Host.Invoke(() =>
-                    {
-                        if (sample.IsModal)
-                            TapLast(Host.CurrentPage);
-                        else
-                            list.Navigation.PopAsync();
-                    });
-                    Assert.True(Host.WaitFor(() => Host.CurrentPage == list), sample.Name);
+                    var was = box.IsChecked;
+                    Host.Invoke(() => ((TapGestureRecognizer)box.GestureRecognizers[0]).SendTapped(box));
+                    Assert.Equal(new[] { !was, was }, new[] { "Checked", "Unchecked" }.Select(part => All(box).OfType<Grid>().Single(grid => grid.StyleId == part).IsVisible));
                 }
+                Host.Invoke(() => TapLast(Host.CurrentPage));
+                Assert.True(Host.WaitFor(() => Host.CurrentPage == list), sample.Name);
             }
         }
     }

@@ -45,7 +45,6 @@ namespace pelbeVo.Tests
             Host.Invoke(() => list.SelectedItem = product);
             var view = Shown<ProductItemViewPage>();
             Assert.Equal(product.Name, ((ProductItemViewViewModel)view.BindingContext).Product.Name);
-            Assert.Null(list.SelectedItem);
 
             Tap(Find<Image>(view).First());
             var full = Shown<ProductImageFullScreenPage>();

@@ -21,7 +21,7 @@ namespace pelbeVo.Tests
             App.Employee = null;
             Host.Run(async () =>
             {
-                CultureInfo.CurrentUICulture = new CultureInfo("en");
+                CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en");
                 while (PopupNavigation.Instance.PopupStack.Count > 0)
                 {
                     await PopupNavigation.Instance.PopAsync();

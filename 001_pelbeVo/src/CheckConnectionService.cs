@@ -1,0 +1,6 @@
+namespace pelbeVo
+{
+    public class CheckConnectionService
+    {
+    }
+}
