@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Xamarin.Forms;
 
 namespace pelbeVo
 {
-    public class MainMenuEntry
+    public class MainMenuEntry : ObservableObject
     {
-        public MainMenuEntry(string nameKey, string icon, Func<Page> createPage)
+        public MainMenuEntry(string nameKey, string icon, Func<Page> createPage) : base(true)
         {
             NameKey = nameKey;
             Icon = icon;
@@ -17,6 +18,8 @@ namespace pelbeVo
 
         public string Name => UXDivers.Grial.Translator.Current[NameKey];
 
+        protected override void OnCultureChanged(CultureInfo culture) => OnPropertyChanged(nameof(Name));
+
         public string Icon { get; }
 
         public Func<Page> CreatePage { get; }
@@ -25,7 +28,6 @@ namespace pelbeVo
     public class MainMenuViewModel : ObservableObject
     {
         readonly Action<Page> _openPageAsRoot;
-        MainMenuEntry _mainMenuSelectedItem;
 
         public MainMenuViewModel(INavigation navigation, Action<Page> openPageAsRoot)
         {
@@ -49,17 +51,19 @@ namespace pelbeVo
         public List<MainMenuEntry> MainMenuEntries { get; }
 
         /// <summary>
-        /// Choosing an entry shows its page as the new root, inside a NavigationPage.
+        /// Choosing an entry shows its page as the new root, inside a NavigationPage. The choice is
+        /// then cleared, so that choosing any entry, the last one too, opens its page again.
         /// </summary>
         public MainMenuEntry MainMenuSelectedItem
         {
-            get => _mainMenuSelectedItem;
+            get => null;
             set
             {
-                if (SetProperty(ref _mainMenuSelectedItem, value) && value != null)
+                if (value != null)
                 {
                     _openPageAsRoot(new NavigationPage(value.CreatePage()));
                 }
+                OnPropertyChanged();
             }
         }
     }

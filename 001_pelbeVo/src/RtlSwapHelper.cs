@@ -31,11 +31,19 @@ namespace pelbeVo
             ApplyLayoutDirection();
             SamplesCatalog.InitializeData();
 
-            // Pages with an address per language load the one of the new language.
-            foreach (var page in ((FlyoutPage)_mainPage).Detail.Navigation.NavigationStack)
+            // Pages with an address per language load the one of the new language; the list pages
+            // are built again, so that each reads the new language and has the swap item of its
+            // direction (the static item is the one of the page built last).
+            var navigation = ((FlyoutPage)_mainPage).Detail.Navigation;
+            foreach (var page in navigation.NavigationStack.ToList())
             {
                 (page as LanronoSteelSitePage)?.SwapDirection();
                 (page as Office365Page)?.SwapDirection();
+                if (page is SamplesListPage)
+                {
+                    navigation.InsertPageBefore(page.BindingContext is SamplesFlowViewModel flow ? new SamplesListPage(flow.FlowType) : new SamplesListPage(((SamplesCategoryViewModel)page.BindingContext).CategoryId), page);
+                    navigation.RemovePage(page);
+                }
             }
         }
 

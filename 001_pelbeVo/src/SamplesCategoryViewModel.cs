@@ -7,11 +7,14 @@ namespace pelbeVo
     {
         public SamplesCategoryViewModel(INavigation navigation, int categoryId) : base(navigation)
         {
+            CategoryId = categoryId;
             var category = SamplesCatalog.Categories[categoryId];
             Title = category.Name;
             Icon = category.Icon;
             IsHomePage = categoryId == SamplesCatalog.HomeCategory;
             Samples = category.Samples.ToList();
         }
+
+        public int CategoryId { get; }
     }
 }

@@ -174,7 +174,6 @@ namespace pelbeVo
             _SwapToolbarItem.Clicked += (sender, args) =>
                 {
                     RtlSwapHelper.SwapDirection();
-                    UpdateItem();
                 };
             UpdateItem();
 

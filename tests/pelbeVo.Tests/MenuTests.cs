@@ -58,23 +58,45 @@ namespace pelbeVo.Tests
         }
 
         [Fact]
-        public void SwapChangesLanguageAndDirectionAndBack()
+        public void SwapRebuildsTheListsShowingInTheOtherLanguageAndDirectionAndBack()
         {
             TestApp.Start();
-            TestApp.OpenMenu("SampleListHome");
-            void Swap() => Host.Invoke(() => ((IMenuItemController)SamplesListPage._SwapToolbarItem).Activate());
-            Assert.Equal("Home", Host.Invoke(() => Translator.Current["SampleListHome"]));
+            var home = TestApp.OpenMenu("SampleListHome");
+            var flyout = (FlyoutPage)Application.Current.MainPage;
+            var menuRow = Host.Invoke(() => ((ViewCell)flyout.Flyout.FindByName<ListView>("sampleListView").TemplatedItems[0]).View);
+            string Icon(Page page) => Host.Invoke(() => ((FileImageSource)page.ToolbarItems.Single().IconImageSource).File);
+            string Title(Page page) => Host.Invoke(() => ((SampleListViewModelBase)page.BindingContext).Title);
+            string Row() => Host.Invoke(() => SamplesKitTests.All(menuRow).OfType<Label>().Last().Text);
+            Page Await(Page before)
+            {
+                Assert.True(Host.WaitFor(() => Host.CurrentPage is SamplesListPage && Host.CurrentPage != before));
+                return Host.CurrentPage;
+            }
+            Page Swap(Page list)
+            {
+                Host.Invoke(() => ((IMenuItemController)list.ToolbarItems.Single()).Activate());
+                return Await(list);
+            }
+            Page OpenQuickLinks(Page list)
+            {
+                Host.Invoke(() => ((SampleListViewModelBase)list.BindingContext).SampleSelected(((SampleListViewModelBase)list.BindingContext).Samples[0]));
+                return Await(list);
+            }
 
-            Swap();
-            Assert.Equal("الرئيسية", Host.Invoke(() => Translator.Current["SampleListHome"]));
-            Assert.Equal(FlowDirection.RightToLeft, Host.Invoke(() => Application.Current.MainPage.FlowDirection));
+            // A category list opened from home and closed, then the swap on home.
+            OpenQuickLinks(home);
+            Host.Run(() => home.Navigation.PopAsync());
+            home = Swap(home);
+            Assert.Equal(("RTL_icon.png", "الرئيسية", "الرئيسية"), (Icon(home), Title(home), Row()));
+            Assert.Equal(FlowDirection.RightToLeft, Host.Invoke(() => flyout.FlowDirection));
             Assert.Contains(Host.Invoke(() => Application.Current.Resources.MergedDictionaries.ToList()), theme => theme is RTLTheme);
-            Assert.Equal("RTL_icon.png", ((FileImageSource)SamplesListPage._SwapToolbarItem.IconImageSource).File);
 
-            Swap();
-            Assert.Equal("Home", Host.Invoke(() => Translator.Current["SampleListHome"]));
-            Assert.Equal(FlowDirection.LeftToRight, Host.Invoke(() => Application.Current.MainPage.FlowDirection));
-            Assert.Contains(Host.Invoke(() => Application.Current.Resources.MergedDictionaries.ToList()), theme => theme is LTRTheme);
+            // A category list opened now reads the new language; swapped there, it and home read English again.
+            var quickLinks = OpenQuickLinks(home);
+            Assert.Equal("روابط سريعة", Title(quickLinks));
+            quickLinks = Swap(quickLinks);
+            Assert.Equal(("LTR_icon.png", "Quick Links", "Home", "Home"), (Icon(quickLinks), Title(quickLinks), Title(quickLinks.Navigation.NavigationStack[0]), Row()));
+            Assert.Equal(FlowDirection.LeftToRight, Host.Invoke(() => flyout.FlowDirection));
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace pelbeVo.Tests
 {
     public class SamplesKitTests
     {
-        static IEnumerable<Element> All(Element element) =>
+        internal static IEnumerable<Element> All(Element element) =>
             new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(All));
 
         // Taps the page's last tappable view: the close icon of the login mocks, the about page's privacy policy link.

@@ -1,4 +1,5 @@
 // Issue 6: sign in, a failed sign-in and sign out through LoginPage and ProfilePage.
+using System;
 using System.Linq;
 using AndroidHost;
 using Rg.Plugins.Popup.Services;
@@ -36,17 +37,24 @@ namespace pelbeVo.Tests
         }
 
         [Fact]
-        public void SignOutClearsTheSettingsAndShowsTheLoginPage()
+        public void SignOutClearsTheSettingsAndTheMenuOpensTheNextEmployeesProfile()
         {
             TestApp.SignIn("omar.hassan@company.example");
-            Host.Invoke(() => MainMenuPage._OpenPageAsRoot(new NavigationPage(new ProfilePage())));
-            var profile = (ProfileViewModel)Host.CurrentPage.BindingContext;
+            var profile = (ProfileViewModel)TestApp.OpenMenu("PageTitleProfile").BindingContext;
             Assert.Equal("Omar Hassan", profile.Employee.DisplayName);
             Host.Invoke(() => profile.SignOutCommand.Execute(null));
             Assert.True(Host.WaitFor(() => Host.CurrentPage is LoginPage));
             Assert.Null(App.Employee);
             Assert.Equal(string.Empty, UserSettings.Mail);
             Assert.Equal(string.Empty, UserSettings.AccessToken);
+
+            // Another employee signs in; Profile, chosen last, opens again, and again when chosen twice.
+            Environment.SetEnvironmentVariable("PELBEVO_ACCOUNT", "karim.fathy@company.example");
+            Host.Invoke(() => ((LoginViewModel)Host.CurrentPage.BindingContext).SignInCommand.Execute(null));
+            Assert.True(Host.WaitFor(() => Host.CurrentPage is SamplesListPage));
+            var first = TestApp.OpenMenu("PageTitleProfile");
+            Assert.Equal("Karim Fathy", ((ProfileViewModel)first.BindingContext).Employee.DisplayName);
+            Assert.NotSame(first, Assert.IsType<ProfilePage>(TestApp.OpenMenu("PageTitleProfile")));
         }
     }
 }

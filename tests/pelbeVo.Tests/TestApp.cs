@@ -45,14 +45,14 @@ namespace pelbeVo.Tests
         }
 
         /// <summary>
-        /// Chooses the main menu's entry with this name key and returns the page it shows.
+        /// Taps the main menu's row with this name key and returns the page it shows.
         /// </summary>
         public static Page OpenMenu(string nameKey)
         {
             Host.Invoke(() =>
             {
-                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
-                menu.MainMenuSelectedItem = menu.MainMenuEntries.Single(entry => entry.NameKey == nameKey);
+                var menu = ((FlyoutPage)Application.Current.MainPage).Flyout;
+                menu.FindByName<ListView>("sampleListView").NotifyRowTapped(((MainMenuViewModel)menu.BindingContext).MainMenuEntries.FindIndex(entry => entry.NameKey == nameKey));
             });
             return Host.CurrentPage;
         }
