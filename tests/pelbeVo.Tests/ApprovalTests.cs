@@ -173,6 +173,34 @@ namespace pelbeVo.Tests
             Assert.Equal((new TimeSpan(10, 15, 0), new TimeSpan(12, 45, 0)), (again.FromTime, again.ToTime));
         }
 
+        // Issue 21: once Tarek accepts Omar's 3 annual days, and rejects another request, the balance page and the form show 3 days less.
+        [Fact]
+        public async Task AnAcceptedVacationTakesItsDaysFromTheBalanceARejectedOneNone()
+        {
+            var rejected = await Submit("V");
+            TestApp.SignIn(Omar.Mail);
+            var form = (VacationRequestViewModel)BalanceTimesheetHseTests.OpenHr("PageTitleVacationRequest").BindingContext;
+            Assert.True(Host.WaitFor(() => form.VacationList != null));
+            var (left, note) = ((int.Parse(form.AnnualBalance) - 3).ToString(), "Trip " + Guid.NewGuid());
+            Host.Invoke(() =>
+            {
+                form.SelectedVacation = form.VacationList.Single(v => v.Value == "Annual Vacation");
+                (form.FromDate, form.ToDate, form.Note, form.ReplacementEmployee) = (DateTime.Today, DateTime.Today.AddDays(3), note, "Hany Youssef");
+                form.OnSubmitRequestCommand.Execute(null);
+            });
+            Assert.True(Host.WaitFor(() => Host.CurrentPage is SamplesListPage));
+
+            var inbox = OpenInbox(Tarek);
+            Press(Tap(0, note), AppResources.ButtonAccept, inbox, note);
+            Assert.Contains("saved successfully", (await HrManger.DefaultManager.UpdateVacationRequestAsync(inbox.VacationList.Single(r => r.Notes == rejected).serial, 2, 0, "Too busy this week")).ToLower());
+
+            TestApp.SignIn(Omar.Mail);
+            var balance = (VacationBalanceViewModel)BalanceTimesheetHseTests.OpenHr("PageTitleMyVacationsBalance").BindingContext;
+            Assert.True(Host.WaitFor(() => balance.AnnualBalance == left));
+            form = (VacationRequestViewModel)BalanceTimesheetHseTests.OpenHr("PageTitleVacationRequest").BindingContext;
+            Assert.True(Host.WaitFor(() => form.VacationList != null && form.AnnualBalance == left));
+        }
+
         [Fact]
         public async Task TheBadgeShowsTheNumberStillWaiting()
         {

@@ -12,7 +12,7 @@ namespace pelbeVo.Tests
     public class BalanceTimesheetHseTests
     {
         // Opens the HR menu's entry with this name key and returns its page.
-        static Page OpenHr(string nameKey)
+        internal static Page OpenHr(string nameKey)
         {
             var menu = (SampleListViewModelBase)TestApp.OpenMenu("StringHRM").BindingContext;
             var before = Host.CurrentPage;
