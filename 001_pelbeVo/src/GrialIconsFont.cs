@@ -28,5 +28,7 @@ namespace pelbeVo
         public const string More = "\uE91B";
         public const string Book = "\uE91C";
         public const string Info = "\uE91D";
+        public const string Picture = "\uE91E";
+        public const string Send = "\uE91F";
     }
 }

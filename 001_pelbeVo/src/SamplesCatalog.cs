@@ -160,9 +160,9 @@ namespace pelbeVo
                 new SampleCategory("SampleListDialogs", GrialIconsFont.Dialog, new List<Sample>
                 {
                     new Sample("PageTitleSimpleDialog", () => new SimpleDialog()),
-                    new Sample("PageTitleSimpleDialogNoTitle", () => new SimpleDialogNoTitle()),
-                    new Sample("PageTitleSimpleDialogNoTitleInverse", () => new SimpleDialogNoTitleInverse()),
-                    new Sample("PageTitleCustomActionSheet", () => new CustomActionSheet()),
+                    new Sample("PageTitleSimpleDialogNoTitle", () => new SimpleDialogNoTitle("pelbeVo", "Your request has been submitted successfully!")),
+                    new Sample("PageTitleSimpleDialogNoTitleInverse", () => new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!")),
+                    new Sample("PageTitleCustomActionSheet", () => new CustomActionSheet { BindingContext = new CustomActionSheetViewModel() }),
                 }),
                 new SampleCategory("SampleListMore", GrialIconsFont.More, new List<Sample>
                 {

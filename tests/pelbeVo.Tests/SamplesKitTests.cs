@@ -67,8 +67,14 @@ namespace pelbeVo.Tests
                 Host.Invoke(() => catalog.SampleSelected(sample));
                 Assert.True(Host.WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 1));
                 var popup = PopupNavigation.Instance.PopupStack[0];
+                // Every label shows text, the action sheet's rows too.
+                var rows = All(popup).OfType<ListView>().SelectMany(l => ((ITemplatedItemsView<Cell>)l).TemplatedItems.SelectMany(All));
+                var labels = Host.Invoke(() => All(popup).Concat(rows).OfType<Label>().ToList());
+                Assert.DoesNotContain(labels, l => string.IsNullOrEmpty(l.Text));
                 if (popup is CustomActionSheet)
                 {
+                    // Its title, and the icon and label of each of its three actions.
+                    Assert.Equal(7, labels.Count);
                     // It has no button.
                     Host.Run(() => PopupNavigation.Instance.PopAsync());
                     continue;

@@ -39,7 +39,10 @@ namespace pelbeVo.Tests
                 }).ToArray());
             }
 
-            var chat = Rows(Open<ChatMessagesListPage>("SampleListChat", "PageTitleChatMessagesList"));
+            var page = Open<ChatMessagesListPage>("SampleListChat", "PageTitleChatMessagesList");
+            // The picture and send icons.
+            Assert.Equal(new[] { GrialIconsFont.Picture, GrialIconsFont.Send }, Find<Label>(page).Select(l => l.Text));
+            var chat = Rows(page);
             Assert.Contains(chat, r => r.Row == nameof(ChatLeftMessageItemTemplate));
             Assert.Contains(chat, r => r.Row == nameof(ChatRightMessageItemTemplate));
             var timeline = Rows(Open<ChatTimelinePage>("SampleListChat", "PageTitleChatTimeline"));
