@@ -6,6 +6,7 @@ namespace pelbeVo
 	[XamlCompilationAttribute(XamlCompilationOptions.Compile)]
 	public partial class ERPPage : global::Xamarin.Forms.ContentPage
 	{
+		private bool pageLoaded;
 		public ERPPage ()
 		{
 			this.InitializeComponent ();
@@ -16,6 +17,8 @@ namespace pelbeVo
 		protected override void OnAppearing()
 		{
 			base.OnAppearing();
+			if (pageLoaded)
+				return;
 			syncIndicator.IsRunning = true;
 			// The overlay grid's visibility is bound to this, so the dimmed shim shows with it.
 			syncIndicator.IsVisible = true;
@@ -23,6 +26,7 @@ namespace pelbeVo
 
 		public void OnNavigated(object sender, WebNavigatedEventArgs e)
 		{
+			pageLoaded = true;
 			syncIndicator.IsRunning = false;
 			// This also hides the bound overlay.
 			syncIndicator.IsVisible = false;
