@@ -152,10 +152,9 @@ namespace pelbeVo
                 Request = await HrManger.DefaultManager.GetVacationMissionDetailsAsync(WaitingRequest.serial);
 
                 IsBusy = false;
-                // If Request is null, the ?. chain yields a null bool? and .Value throws. The
-                // empty catch then swallows it, so a missing request leaves every flag false. A
-                // null LeaveType throws the same way.
-                if ((Request?.LeaveType.ToLower().Contains("instead")).Value)
+                // A null Request or a null LeaveType counts as not an instead vacation, so the
+                // remaining flags are still set.
+                if (Request?.LeaveType?.ToLower().Contains("instead") == true)
                 {
                     IsInsteadVacation = true;
                 }
