@@ -6,6 +6,8 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EmployeePortalPage : ContentPage
     {
+        private bool pageLoaded;
+
         public EmployeePortalPage()
         {
             InitializeComponent();
@@ -16,9 +18,12 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            // This runs on every appearance, not just the first; only OnNavigated hides it.
-            syncIndicator.IsRunning = true;
-            syncIndicator.IsVisible = true;
+            // This runs on every appearance, but only shows it until the page has loaded; only OnNavigated hides it.
+            if (!pageLoaded)
+            {
+                syncIndicator.IsRunning = true;
+                syncIndicator.IsVisible = true;
+            }
         }
 
         public void OnNavigating(object sender, WebNavigatingEventArgs e)
@@ -29,6 +34,7 @@ namespace pelbeVo
 
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             // Hiding the indicator also hides the dimmed shade grid, because the grid's IsVisible
             // is bound to it.
