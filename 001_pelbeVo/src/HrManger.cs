@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
+using System.Globalization;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
@@ -568,8 +569,8 @@ namespace pelbeVo
         /// <summary>
         /// The site string "HQ" selects the HQ endpoint; every other site, including null, goes to
         /// the Sadat endpoint with the site passed along. Dates are sent as MM/dd/yyyy in the
-        /// current culture, e.g. 5 March 2024 becomes "03/05/2024". In a culture whose date
-        /// separator is not '/', the separator is replaced.
+        /// invariant culture, e.g. 5 March 2024 becomes "03/05/2024". The separator is always '/'
+        /// and the year is Gregorian, whatever the device culture.
         /// </summary>
         public async Task<List<TimesheetModel>> GetMyTimeSheetAsync(DateTime startDate, DateTime endDate)
         {
@@ -580,9 +581,9 @@ namespace pelbeVo
                 var token = CancellationToken.Token;
                 if (UserSettings.Site == "HQ")
                     return
-                        await apiResponse.GetHQTimeSheet(App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy"), endDate.ToString("MM/dd/yyyy"),token);
+                        await apiResponse.GetHQTimeSheet(App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),token);
                 return
-                    await apiResponse.GetSadatTimeSheet(UserSettings.Site, App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy"), endDate.ToString("MM/dd/yyyy"),token);
+                    await apiResponse.GetSadatTimeSheet(UserSettings.Site, App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),token);
             }
             catch (Exception ex)
             {
