@@ -6,6 +6,8 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MRPPage : ContentPage
     {
+        private bool pageLoaded;
+
         public MRPPage()
         {
             InitializeComponent();
@@ -18,6 +20,8 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (pageLoaded)
+                return;
             syncIndicator.IsRunning = true;
             syncIndicator.IsVisible = true;
         }
@@ -27,6 +31,7 @@ namespace pelbeVo
         /// </summary>
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             // Hiding the indicator also hides the dimmed overlay, whose visibility is bound to
             // this property.
