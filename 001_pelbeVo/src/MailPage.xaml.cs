@@ -6,6 +6,7 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MailPage : ContentPage
     {
+        private bool pageLoaded;
         public MailPage()
         {
             InitializeComponent();
@@ -17,8 +18,8 @@ namespace pelbeVo
         {
             base.OnAppearing();
 
-            syncIndicator.IsRunning = true;
-            syncIndicator.IsVisible = true;
+            syncIndicator.IsRunning = !pageLoaded;
+            syncIndicator.IsVisible = !pageLoaded;
         }
 
         /// <summary>
@@ -26,6 +27,7 @@ namespace pelbeVo
         /// </summary>
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             // Hiding the indicator also hides the dimmed overlay grid, whose visibility is bound
             // to it.
