@@ -65,7 +65,7 @@ namespace pelbeVo
         {
             if (Device.RuntimePlatform == Device.Android)
             {
-                client = new HttpClient(DependencyService.Get<IHTTPClientHandlerCreationService>().GetInsecureHandler());
+                client = new HttpClient(new HttpClientHandler());
             }
             else
             {
@@ -90,7 +90,7 @@ namespace pelbeVo
             {
                 if (Device.RuntimePlatform == Device.Android)
                 {
-                    client = new HttpClient(DependencyService.Get<IHTTPClientHandlerCreationService>().GetInsecureHandler());
+                    client = new HttpClient(new HttpClientHandler());
                 }
                 else
                 {
@@ -122,7 +122,7 @@ namespace pelbeVo
             {
                 if (Device.RuntimePlatform == Device.Android)
                 {
-                    client = new HttpClient(DependencyService.Get<IHTTPClientHandlerCreationService>().GetInsecureHandler());
+                    client = new HttpClient(new HttpClientHandler());
                 }
                 else
                 {
