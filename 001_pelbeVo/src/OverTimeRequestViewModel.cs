@@ -406,6 +406,9 @@ namespace pelbeVo
                     // Hours from the restored dates and times.
                     FromTime = TimeSpan.Parse(rejectedRequest.FromTime);
                     ToTime = TimeSpan.Parse(rejectedRequest.ToTime);
+                    // HQ hours come from the rejected request until a lookup replaces them.
+                    if (!IsSadateSite)
+                        Hours = (double)rejectedRequest.Hours.Value;
                 }
                 // For three seconds after loading, changes to the type or to FromDate do not
                 // trigger an attendance lookup.
