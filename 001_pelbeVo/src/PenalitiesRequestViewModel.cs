@@ -96,7 +96,11 @@ namespace pelbeVo
             get
             { return _issueCode; }
             set
-            { SetProperty(ref _issueCode, value); }
+            {
+                if (_issueCode != value)
+                    IssueEmp = null;
+                SetProperty(ref _issueCode, value);
+            }
         }
 
         public string IssueName
@@ -194,8 +198,8 @@ namespace pelbeVo
             int error = 0;
             try
             {
-                // A successful lookup is required first. The record sent still uses IssueCode as
-                // it stands at submit time, together with the looked-up IssueName.
+                // A successful lookup is required first. Editing IssueCode clears the lookup, so the
+                // record sent pairs IssueCode with the IssueName looked up for it.
                 if (IssueEmp == null)
                 {
                     SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Please select changing type!" + Environment.NewLine + "برجاء إختيار نوع التبديل!");
