@@ -31,6 +31,7 @@ namespace pelbeVo
         private string _checkOut;
         private double _hours;
         private string _reason;
+        private int _attendanceFetch;
 
 
         public ICommand OnSubmitRequestCommand { get; private set; }
@@ -202,6 +203,7 @@ namespace pelbeVo
         /// </summary>
         public async Task GetAttendance()
         {
+            var fetch = ++_attendanceFetch;
             if (FromDate.Date <= DateTime.Now)
             {
                 // The date is sent as midnight with a zero offset, so the calendar day does not
@@ -237,6 +239,8 @@ namespace pelbeVo
                 IsBusy = true;
                 var data = await PermissionManger.DefaultManager.GetEmployeeAttendanceAsync(attendance);
                 IsBusy = false;
+                if (fetch != _attendanceFetch)
+                    return;
 
                 if (data != null)
                 {
