@@ -6,6 +6,7 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PoliciesPage : ContentPage
     {
+        private bool pageLoaded;
         public PoliciesPage()
         {
             InitializeComponent();
@@ -16,13 +17,14 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            // Shown on every appearance; only OnNavigated hides it again.
-            syncIndicator.IsRunning = true;
-            syncIndicator.IsVisible = true;
+            // Shown until the first navigation completes; only OnNavigated hides it again.
+            syncIndicator.IsRunning = !pageLoaded;
+            syncIndicator.IsVisible = !pageLoaded;
         }
         public void OnNavigated(object sender, WebNavigatedEventArgs e) {
             // Hiding the spinner also hides the dimmed overlay, because the overlay's IsVisible is
             // bound to it in the XAML.
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             syncIndicator.IsVisible = false;
         }
