@@ -10,6 +10,8 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PrivacyPolicyPage : ContentPage
     {
+        private bool pageLoaded;
+
         public PrivacyPolicyPage()
         {
             InitializeComponent();
@@ -21,13 +23,16 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            // The spinner and shade show each time the page appears; OnNavigated hides them.
+            // The spinner and shade show while the page has not finished loading; OnNavigated hides them.
+            if (pageLoaded)
+                return;
             syncIndicator.IsRunning = true;
             syncIndicator.IsVisible = true;
         }
 
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             // The overlay grid binds its IsVisible to this indicator, so hiding it also removes
             // the shade.
