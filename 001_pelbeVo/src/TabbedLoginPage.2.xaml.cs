@@ -133,6 +133,7 @@ namespace pelbeVo
 
             var loginPasswordEntry = new Entry
             {
+                IsPassword = true,
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.FillAndExpand
             };
@@ -213,7 +214,9 @@ namespace pelbeVo
 
             signupFields.Children.Add(CreateFieldRow("\uE900", CreateEntry("Name")));
             signupFields.Children.Add(CreateFieldRow("\uE9AA", CreateEntry("Email")));
-            signupFields.Children.Add(CreateFieldRow("\uE98D", CreateEntry("Password")));
+            var signupPasswordEntry = CreateEntry("Password");
+            signupPasswordEntry.IsPassword = true;
+            signupFields.Children.Add(CreateFieldRow("\uE98D", signupPasswordEntry));
 
             var countryCodeEntry = CreateEntry("+235");
             countryCodeEntry.WidthRequest = 80;
