@@ -64,8 +64,7 @@ namespace pelbeVo
                 IsBusy = true;
                 var timeSheetList = await HrManger.DefaultManager.GetMyTimeSheetAsync
                     (FromDate, ToDate);
-                // An empty or null result keeps the previous rows and totals rather than clearing
-                // them.
+                // An empty or null result clears the previous rows and totals.
                 if (timeSheetList != null && timeSheetList?.Count > 0)
                 {
                     // New collections replace the old ones, so each bound view gets one change
@@ -107,6 +106,11 @@ namespace pelbeVo
                         Name = Resx.AppResources.StringOvertime,
                         Value = totalOvertime
                     });
+                }
+                else
+                {
+                    TimesheetList = new ObservableCollection<TimesheetModel>();
+                    TotalTimesheetList = new ObservableCollection<TimesheetValueModel>();
                 }
                 
                 IsBusy = false;
