@@ -160,6 +160,8 @@ namespace pelbeVo
 
 		public async Task LoadVacationMissionRequest(MyRequestModel WaitingRequest)
 		{
+			try
+			{
 			//Get request details
 			IsBusy = true;
             Request = await HrManger.DefaultManager.GetVacationMissionDetailsAsync(WaitingRequest.serial);
@@ -168,6 +170,14 @@ namespace pelbeVo
 			// When the fetch returns null, only the mission-type list is filled and the form
 			// fields stay empty.
 			LoadData(Request);
+			}
+			catch
+			{
+				IsBusy = false;
+				var ErrorMessage = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, something went wrong please try again later!"
+						+ Environment.NewLine + "عذرا، هنالك خطأ ما، الرجاء إعادة المحاولة لاحقا!");
+				await PopupNavigation.Instance.PushAsync(ErrorMessage);
+			}
 		}
 
 		private void LoadData(VacationModel MissionRequest)
