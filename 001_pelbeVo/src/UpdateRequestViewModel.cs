@@ -183,9 +183,9 @@ namespace pelbeVo
             Request = await HrManger.DefaultManager.GetVacationMissionDetailsAsync(WaitingRequest.serial);
             IsBusy = false;
 
-            // A null LeaveType on a loaded request throws on ToLower; a null Request yields null,
-            // which is not true, so the flag is cleared.
-            if (Request?.LeaveType.ToLower().Contains("instead") == true)
+            // A null Request or a null LeaveType yields null, which is not true, so the flag is
+            // cleared.
+            if (Request?.LeaveType?.ToLower().Contains("instead") == true)
             {
                 IsInsteadVacation = true;
             }
