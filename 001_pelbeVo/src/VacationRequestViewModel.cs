@@ -411,13 +411,14 @@ namespace pelbeVo
                 // clear IsNotSummerOrContractRenewal, which is why Note is assigned afterwards.
                 SelectedVacation = VacationList?.Where(v => v.Value == vacation.LeaveType).FirstOrDefault();
                 // FromDate is set only after the balances are loaded, so its setter picks the
-                // saved year's balance from fresh values. The saved FromDate, ToDate and
-                // InsteadDate must all have values, because .Value is read on each.
+                // saved year's balance from fresh values. The saved FromDate and ToDate must
+                // have values, because .Value is read on each; an empty InsteadDate keeps the
+                // current one.
                 FromDate = vacation.FromDate.Value.Date;
                 ToDate = vacation.ToDate.Value.Date;
                 ReplacementEmployee = vacation.Replacement;
                 Note = vacation.Notes;
-                InsteadDate = vacation.InsteadDate.Value.Date;
+                InsteadDate = vacation.InsteadDate?.Date ?? InsteadDate;
             }
         }
 

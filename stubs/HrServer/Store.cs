@@ -110,7 +110,6 @@ public class Store
         r.Position = Find(v.Employee)?.Position;
         r.ManagerName = ByMail(v.ManagerMail)?.Name;
         r.RejectionReason = null;
-        r.InsteadDate ??= r.FromDate; // the resubmit form reads InsteadDate.Value
         var reply = Put(VM, r, x => x.serial, (x, n) => x.serial = n, x => Reset(x));
         if (r.Data != null)
             r.ContentType = $"{baseUrl}files/{r.serial}/{Uri.EscapeDataString(r.Name ?? "attachment")}";
