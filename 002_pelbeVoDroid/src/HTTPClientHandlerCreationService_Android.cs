@@ -16,7 +16,7 @@ namespace pelbeVo.Droid
         protected override SSLSocketFactory ConfigureCustomSSLSocketFactory(HttpsURLConnection connection)
         {
 
-            return Android.Net.SSLCertificateSocketFactory.GetInsecure(1000, null);
+            return base.ConfigureCustomSSLSocketFactory(connection);
         }
 
         protected override IHostnameVerifier GetSSLHostnameVerifier(HttpsURLConnection connection)
@@ -29,7 +29,7 @@ namespace pelbeVo.Droid
 
         public bool Verify(string hostname, ISSLSession session)
         {
-            return true;
+            return HttpsURLConnection.DefaultHostnameVerifier.Verify(hostname, session);
         }
     }
 }

@@ -75,18 +75,6 @@ namespace Android.Net
 
         public override string ToString() => _text;
     }
-
-    public class SSLSessionCache
-    {
-    }
-
-    public class SSLCertificateSocketFactory : Javax.Net.Ssl.SSLSocketFactory
-    {
-        // True for a factory that trusts every certificate.
-        public bool Insecure { get; private set; }
-
-        public static SSLCertificateSocketFactory GetInsecure(int handshakeTimeoutMillis, SSLSessionCache cache) => new SSLCertificateSocketFactory { Insecure = true };
-    }
 }
 
 namespace Android.Runtime

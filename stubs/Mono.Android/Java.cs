@@ -2,6 +2,7 @@
 using System.IO;
 using System.Net.Http;
 using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 using Javax.Net.Ssl;
 
 namespace Java.Lang
@@ -42,10 +43,23 @@ namespace Javax.Net.Ssl
 
     public class HttpsURLConnection : Java.Lang.Object
     {
+        // The platform's verifier: the host must be one that the session's certificate names.
+        public static IHostnameVerifier DefaultHostnameVerifier { get; } = new CertificateHostnameVerifier();
+
+        class CertificateHostnameVerifier : Java.Lang.Object, IHostnameVerifier
+        {
+            public bool Verify(string hostname, ISSLSession session) => (session as SSLSession)?.Certificate.MatchesHostname(hostname) == true;
+        }
     }
 
     public interface ISSLSession
     {
+    }
+
+    // The session a verifier is asked about: the server's certificate.
+    class SSLSession : ISSLSession
+    {
+        public X509Certificate2 Certificate;
     }
 
     public interface IHostnameVerifier
@@ -58,14 +72,13 @@ namespace Xamarin.Android.Net
 {
     public class AndroidClientHandler : HttpClientHandler
     {
-        // A subclass's socket factory decides which certificates are trusted, its verifier which host names match.
+        // Certificates must be trusted; a subclass's verifier decides which host names match.
         public AndroidClientHandler()
         {
             ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) =>
-                ((errors & ~SslPolicyErrors.RemoteCertificateNameMismatch) == 0
-                    || (ConfigureCustomSSLSocketFactory(null) as global::Android.Net.SSLCertificateSocketFactory)?.Insecure == true)
+                (errors & ~SslPolicyErrors.RemoteCertificateNameMismatch) == 0
                 && (!errors.HasFlag(SslPolicyErrors.RemoteCertificateNameMismatch)
-                    || GetSSLHostnameVerifier(null)?.Verify(request.RequestUri.Host, null) == true);
+                    || GetSSLHostnameVerifier(null)?.Verify(request.RequestUri.Host, new SSLSession { Certificate = certificate }) == true);
         }
 
         protected virtual SSLSocketFactory ConfigureCustomSSLSocketFactory(HttpsURLConnection connection) => null;
