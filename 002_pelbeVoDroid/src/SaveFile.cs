@@ -87,17 +87,9 @@ namespace pelbeVo.Droid
             file.SetReadable(true);
 
 
-            String fullpath = "content://" + file;
-
-            Uri pat = Android.Net.Uri.Parse(fullpath);
-
-            Intent objIntent = new Intent(Intent.ActionView);
-            objIntent.SetDataAndType(pat, type);
-
-            objIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearWhenTaskReset);
             try
             {
-                Xamarin.Forms.Forms.Context.StartActivity(objIntent);
+                Launcher.OpenAsync(new OpenFileRequest(filename, new ReadOnlyFile(path, type)));
             }
             catch (Exception ex)
             {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Content;
 using Android.OS;
 using pelbeVo.Droid;
 using Xamarin.Forms;
@@ -21,16 +20,6 @@ namespace AndroidHost
 
         // Every alert shown since the last Start, oldest first.
         public static IReadOnlyList<Alert> Alerts => HeadlessPlatform.Alerts;
-
-        // Intents the app handed to StartActivity, oldest first.
-        public static IReadOnlyList<Intent> Intents
-        {
-            get
-            {
-                lock (Context.StartedActivities)
-                    return Context.StartedActivities.ToArray();
-            }
-        }
 
         // Exceptions that escaped work on the main thread.
         public static IReadOnlyList<Exception> Crashes

@@ -1,15 +1,11 @@
 // Stand-in for Mono.Android (the Android OS is the host): Android.Content context, intents, assets.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace Android.Content
 {
     public abstract class Context
     {
-        // Intents handed to StartActivity, oldest first; nothing here opens them.
-        public static readonly List<Intent> StartedActivities = new List<Intent>();
-
         static readonly ContentResolver Resolver = new ContentResolver();
 
         public Context ApplicationContext => Android.App.Application.Context;
@@ -20,8 +16,6 @@ namespace Android.Content
 
         public void StartActivity(Intent intent)
         {
-            lock (StartedActivities)
-                StartedActivities.Add(intent);
             Console.WriteLine($"Intent: {intent.Action} {intent.Data} {intent.Type}");
         }
     }
@@ -48,27 +42,12 @@ namespace Android.Content
 
         public string Type { get; private set; }
 
-        public ActivityFlags Flags { get; private set; }
-
         public Intent SetDataAndType(Android.Net.Uri data, string type)
         {
             Data = data;
             Type = type;
             return this;
         }
-
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
-            return this;
-        }
-    }
-
-    [Flags]
-    public enum ActivityFlags
-    {
-        ClearWhenTaskReset = 0x80000,
-        NewTask = 0x10000000
     }
 }
 

@@ -42,6 +42,42 @@ namespace Xamarin.Essentials
         }
     }
 
+    public static class Launcher
+    {
+        public static readonly List<OpenFileRequest> Opened = new List<OpenFileRequest>();
+
+        // Hands the file to the host's viewer.
+        public static Task OpenAsync(OpenFileRequest request)
+        {
+            Console.WriteLine("Launcher: " + request.File.FullPath + " " + request.File.ContentType);
+            Opened.Add(request);
+            return Task.CompletedTask;
+        }
+    }
+
+    public class OpenFileRequest
+    {
+        public OpenFileRequest(string title, ReadOnlyFile file)
+        {
+            File = file;
+        }
+
+        public ReadOnlyFile File { get; }
+    }
+
+    public class ReadOnlyFile
+    {
+        public ReadOnlyFile(string fullPath, string contentType)
+        {
+            FullPath = fullPath;
+            ContentType = contentType;
+        }
+
+        public string FullPath { get; }
+
+        public string ContentType { get; }
+    }
+
     public enum NetworkAccess
     {
         Internet

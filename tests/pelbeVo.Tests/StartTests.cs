@@ -2,6 +2,7 @@
 using System.IO;
 using System.Linq;
 using AndroidHost;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
 
@@ -26,7 +27,7 @@ namespace pelbeVo.Tests
             var bytes = new byte[] { 1, 2, 3 };
             var path = DependencyService.Get<ISaveFile>().SaveFiles("a.pdf", bytes);
             Assert.Equal(bytes, File.ReadAllBytes(path));
-            Assert.Equal("application/pdf", Host.Intents.Last().Type);
+            Assert.Equal("application/pdf", Launcher.Opened.Last().File.ContentType);
         }
 
         [Fact]
