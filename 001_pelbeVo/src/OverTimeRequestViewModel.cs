@@ -35,6 +35,7 @@ namespace pelbeVo
         private TimeSpan _checkOut = TimeSpan.Zero;
         private double _hours = 0.0;
         private string _reason = null;
+        private int _attendanceFetch;
 
         public ICommand OnSubmitRequestCommand { get; private set; }
         public ICommand OnGetAttendanceCommand { get; private set; }
@@ -258,6 +259,7 @@ namespace pelbeVo
         /// </summary>
         public async Task LoadOvertimeAtt()
         {
+            var fetch = ++_attendanceFetch;
             try
             {
                 if (!IsSadateSite)
@@ -294,6 +296,8 @@ namespace pelbeVo
                     // A null reply leaves Hours, FromTime and ToTime unchanged.
                     var res = await PermissionManger.DefaultManager.GetEmployeeOvertimeAttAsync(permissions);
                     IsBusy = false;
+                    if (fetch != _attendanceFetch)
+                        return;
                     if (res != null)
                     {
                         // Missing hours become 0, which SubmitRequest then rejects as invalid.
