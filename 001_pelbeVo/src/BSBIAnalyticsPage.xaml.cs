@@ -6,6 +6,8 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BSBIAnalyticsPage : ContentPage
     {
+        private bool pageLoaded;
+
         public BSBIAnalyticsPage()
         {
             InitializeComponent();
@@ -19,6 +21,8 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (pageLoaded)
+                return;
             // The overlay grid binds its IsVisible to this indicator, so this also dims the page
             // until OnNavigated hides both.
             syncIndicator.IsVisible = true;
@@ -32,6 +36,7 @@ namespace pelbeVo
         }
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsVisible = false;
             syncIndicator.IsRunning = false;
         }

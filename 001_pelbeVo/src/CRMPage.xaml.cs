@@ -6,6 +6,8 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CRMPage : ContentPage
     {
+        private bool pageLoaded;
+
         public CRMPage()
         {
             InitializeComponent();
@@ -16,6 +18,8 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (pageLoaded)
+                return;
 
             syncIndicator.IsRunning = true;
             // The shim grid binds its IsVisible to this, so it covers the page too.
@@ -25,6 +29,7 @@ namespace pelbeVo
         }
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             // Hides spinner and shim once any navigation ends.
             syncIndicator.IsRunning = false;
             syncIndicator.IsVisible = false;

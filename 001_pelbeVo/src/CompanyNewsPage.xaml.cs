@@ -6,6 +6,8 @@ namespace pelbeVo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CompanyNewsPage : ContentPage
     {
+        private bool pageLoaded;
+
         public CompanyNewsPage()
         {
             InitializeComponent();
@@ -15,6 +17,8 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (pageLoaded)
+                return;
             syncIndicator.IsRunning = true;
             // This also shows the shim grid, because the grid's visibility is bound to this
             // indicator's.
@@ -26,6 +30,7 @@ namespace pelbeVo
         /// </summary>
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             syncIndicator.IsVisible = false;
         }

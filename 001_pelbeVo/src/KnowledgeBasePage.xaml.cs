@@ -11,6 +11,8 @@ namespace pelbeVo
         public static Action BackPressed;
         bool AcceptBack;
 
+        private bool pageLoaded;
+
         public KnowledgeBasePage()
         {
             InitializeComponent();
@@ -20,6 +22,8 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (pageLoaded)
+                return;
             syncIndicator.IsRunning = true;
             syncIndicator.IsVisible = true;
         }
@@ -33,6 +37,7 @@ namespace pelbeVo
 
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             syncIndicator.IsVisible = false;
         }

@@ -10,6 +10,8 @@ namespace pelbeVo {
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class Office365Page : global::Xamarin.Forms.ContentPage {
         
+        private bool pageLoaded;
+
         public Office365Page() {
             this.InitializeComponent();
             global::System.Globalization.CultureInfo culture = global::pelbeVo.CultureSettings.CultureService.CurrentCulture;
@@ -39,6 +41,8 @@ namespace pelbeVo {
         
         protected override void OnAppearing() {
             base.OnAppearing();
+            if (this.pageLoaded)
+                return;
             this.syncIndicator.IsRunning = true;
             this.syncIndicator.IsVisible = true;
         }
@@ -49,6 +53,7 @@ namespace pelbeVo {
         }
         
         public void OnNavigated(object sender, global::Xamarin.Forms.WebNavigatedEventArgs e) {
+            this.pageLoaded = true;
             this.syncIndicator.IsRunning = false;
             this.syncIndicator.IsVisible = false;
         }

@@ -7,6 +7,8 @@ namespace pelbeVo
     [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class SupportPage : ContentPage
     {
+        private bool pageLoaded;
+
         public SupportPage()
         {
             InitializeComponent();
@@ -17,6 +19,8 @@ namespace pelbeVo
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (pageLoaded)
+                return;
             syncIndicator.IsRunning = true;
             syncIndicator.IsVisible = true;
         }
@@ -26,6 +30,7 @@ namespace pelbeVo
         /// </summary>
         public void OnNavigated(object sender, WebNavigatedEventArgs e)
         {
+            pageLoaded = true;
             syncIndicator.IsRunning = false;
             // The dimmed grid's IsVisible is bound to this, so it hides too.
             syncIndicator.IsVisible = false;
