@@ -1,5 +1,6 @@
 // Issue 10: the vacation balance, the timesheet of a chosen range with its totals, and the HSE reports waiting for evaluation.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using AndroidHost;
@@ -45,16 +46,33 @@ namespace pelbeVo.Tests
             var page = OpenHr("PageTitleTimesheet");
             var vm = (TimeSheetViewModel)page.BindingContext;
             Assert.True(Host.WaitFor(() => !vm.IsBusy && !page.FindByName<Grid>("syncIndicatorGrid").IsVisible, 15000));
-            Host.Invoke(() =>
+            void Choose(int from, int to) => Host.Invoke(() =>
             {
                 var pickers = page.FindByName<Grid>("calendarStack").Children.OfType<DatePicker>().ToList();
-                pickers[1].Date = new DateTime(2026, 11, 17);
-                pickers[0].Date = new DateTime(2026, 11, 15);
+                pickers[1].Date = new DateTime(2026, 11, to);
+                pickers[0].Date = new DateTime(2026, 11, from);
             });
+            Choose(15, 17);
             Assert.True(Host.WaitFor(() => !vm.IsBusy && vm.TimesheetList?.First().Date.Day == 15));
             Assert.Equal(new[] { 15, 16, 17 }, vm.TimesheetList.Select(r => r.Date.Day));
             Assert.Equal(new[] { 25m, 0.5m, 0m, 1.5m }, vm.TotalTimesheetList.Select(t => t.Value));
             Assert.Equal(4, Host.Invoke(() => page.FindByName<GridView>("dateList").Children.Count));
+
+            // A range without rows shows none, not the rows of the range before.
+            Choose(1, 2);
+            Assert.True(Host.WaitFor(() => !vm.IsBusy && vm.TimesheetList?.Count == 0));
+
+            // On a device whose dates read day.month.year the same range comes back.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Choose(15, 16);
+                Assert.True(Host.WaitFor(() => !vm.IsBusy && vm.TimesheetList?.Count == 2));
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
         }
 
         [Fact]

@@ -124,6 +124,7 @@ namespace pelbeVo.Tests
             await HrManger.DefaultManager.UpdateChangingRequestAsync(mine.Single(r => r.Notes == shift).serial, "Rejected");
             TestApp.SignIn(Omar);
             Open();
+            var crashes = Host.Crashes.Count;
             foreach (var (tab, note, why) in new[] { (0, vacation, "Too busy this week"), (4, shift, "Tarek Nabil") })
             {
                 var page = Tap(tab, note);
@@ -133,6 +134,7 @@ namespace pelbeVo.Tests
                 var form = Host.CurrentPage;
                 // The form holds the rejected request: its type or group picked, its note written.
                 Assert.True(Host.WaitFor(() => All(form).OfType<Picker>().All(p => p.SelectedItem != null) && All(form).OfType<Editor>().Single().Text == note));
+                Assert.Equal(crashes, Host.Crashes.Count);
                 Press(form, AppResources.ButtonSubmit);
                 Assert.True(Host.WaitFor(() => Host.CurrentPage == page && PopupNavigation.Instance.PopupStack.Count > 0));
                 Host.Run(() => PopupNavigation.Instance.PopAsync());

@@ -31,6 +31,10 @@ namespace pelbeVo.Tests
             Assert.True(Host.Invoke(() => indicator.IsVisible));
             Host.Invoke(() => Find<WebView>(portal, "WebView").SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, null, Address(portal), WebNavigationResult.Success)));
             Assert.False(Host.Invoke(() => indicator.IsVisible || Find<Grid>(portal, "syncIndicatorGrid").IsVisible));
+            // Showing again once a page on top of it closes, the loaded page stays uncovered.
+            Host.Run(() => portal.Navigation.PushAsync(new ContentPage()));
+            Host.Run(() => portal.Navigation.PopAsync());
+            Assert.False(Host.Invoke(() => indicator.IsVisible));
             Host.Invoke(() => Find<WebView>(portal, "WebView").SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, Address(portal))));
             Assert.True(Host.Invoke(() => indicator.IsVisible));
 
