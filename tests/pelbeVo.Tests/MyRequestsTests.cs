@@ -144,5 +144,22 @@ namespace pelbeVo.Tests
                 Assert.True(Host.WaitFor(() => Host.CurrentPage is EmployeeRequestsPage));
             }
         }
+
+        [Fact]
+        public async Task AResubmittedHeadOfficeOvertimeKeepsItsHours()
+        {
+            const string Karim = "karim.fathy@company.example";
+            TestApp.SignIn(Karim);
+            var note = await Submit("O");
+            var serial = (await HrManger.DefaultManager.GetMyRequestAsync()).Single(r => r.Notes == note).serial;
+            TestApp.SignIn("mona.adel@company.example");
+            await HrManger.DefaultManager.UpdateOvertimeRequestAsync(serial, 2, 0);
+            TestApp.SignIn(Karim);
+            Open();
+            var page = Tap(2, note);
+            Assert.True(Host.WaitFor(() => ((EditRequestViewModel)page.BindingContext).IsReSubmit));
+            Press(page, AppResources.ButtonResubmit);
+            Assert.True(Host.WaitFor(() => Host.CurrentPage is OvertimeRequestPage form && ((OverTimeRequestViewModel)form.BindingContext).Hours == 2));
+        }
     }
 }
