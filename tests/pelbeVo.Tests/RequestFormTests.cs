@@ -180,15 +180,21 @@ namespace pelbeVo.Tests
             var page = Open<PenaltiesRequestPage>("tarek.nabil@company.example", "PageTitlePenaltiesRequest");
             var vm = (PenalitiesRequestViewModel)page.BindingContext;
             var reason = "Safety rule broken " + Guid.NewGuid();
-            Host.Invoke(() =>
+            void Find(string code) => Host.Invoke(() =>
             {
-                Views<Entry>(page).Single().Text = "20002";
+                Views<Entry>(page).Single().Text = code;
                 ((IButtonController)Views<Button>(page).First()).SendClicked();
             });
+            Find("20002");
             Assert.True(Host.WaitFor(() => vm.IssueName == "عمر حسن"));
             Pick(page, 0, v => ((Group)v).Name == "1 Day");
             Fill(page, reason);
 
+            // A code changed after the lookup is not sent with the name found before.
+            Host.Invoke(() => Views<Entry>(page).Single().Text = "20003");
+            Assert.DoesNotContain(Submitted, Submit(page));
+            Find("20002");
+            Assert.True(Host.WaitFor(() => vm.IssueEmp != null));
             Assert.StartsWith(Submitted, Submit(page));
             TestApp.SignIn("mona.adel@company.example");
             var stored = (await HrManger.DefaultManager.GetWaitingPenaltiesRequestAsync()).Single(r => r.Notes == reason);
