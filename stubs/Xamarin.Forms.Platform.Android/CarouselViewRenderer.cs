@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android (Forms' Android platform is the host): the CarouselView renderer's members that 002's renderer uses; nothing is drawn, so nothing scrolls.
+// Stand-in for Xamarin.Forms.Platform.Android (Forms' Android platform is the host): the CarouselView renderer's members that pelbeVo.Droid's renderer uses; nothing is drawn, so nothing scrolls.
 using System;
 using Android.Content;
 
