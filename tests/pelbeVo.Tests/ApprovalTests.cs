@@ -1,4 +1,4 @@
-// Issue 9: the manager's waiting requests by type, accept, reject with a reason, a medical end date and mission times changed before accepting, the badge.
+// The manager's waiting requests by type, accept, reject with a reason, a medical end date and mission times changed before accepting, the badge.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -134,7 +134,7 @@ namespace pelbeVo.Tests
             var popup = PopupNavigation.Instance.PopupStack.Last();
             Host.Invoke(() => popup.FindByName<Editor>("reasonEditor").Text = "Too busy this week");
             Press(popup, AppResources.ButtonSubmit, inbox, note);
-            // What the employee's EditVacationRequestPage (issue 8) loads and shows.
+            // What the employee's EditVacationRequestPage loads and shows.
             var stored = await HrManger.DefaultManager.GetVacationMissionDetailsAsync(serial);
             Assert.Equal("2 Too busy this week Tarek Nabil", $"{stored.Status} {stored.RejectionReason} {stored.WaitingFor}");
         }
@@ -173,7 +173,7 @@ namespace pelbeVo.Tests
             Assert.Equal((new TimeSpan(10, 15, 0), new TimeSpan(12, 45, 0)), (again.FromTime, again.ToTime));
         }
 
-        // Issue 21: once Tarek accepts Omar's 3 annual days, and rejects another request, the balance page and the form show 3 days less.
+        // Once Tarek accepts Omar's 3 annual days, and rejects another request, the balance page and the form show 3 days less.
         [Fact]
         public async Task AnAcceptedVacationTakesItsDaysFromTheBalanceARejectedOneNone()
         {

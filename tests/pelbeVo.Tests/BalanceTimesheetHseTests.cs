@@ -1,4 +1,4 @@
-// Issue 10: the vacation balance, the timesheet of a chosen range with its totals, and the HSE reports waiting for evaluation.
+// The vacation balance, the timesheet of a chosen range with its totals, and the HSE reports waiting for evaluation.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Issue 5: the HR web service through HrManger, against the HrServer stand-in that .ci/run starts.
+// The HR web service through HrManger, against the HrServer stand-in that .ci/run starts.
 using System.Threading.Tasks;
 using Xunit;
 

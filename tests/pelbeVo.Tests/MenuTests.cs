@@ -1,4 +1,4 @@
-// Issues 3 and 4: every page loads from the menu or the catalog; theme, language and layout
+// Every page loads from the menu or the catalog; theme, language and layout
 // direction, and the exit prompt.
 using System;
 using System.Linq;

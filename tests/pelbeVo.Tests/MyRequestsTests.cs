@@ -1,4 +1,4 @@
-// Issue 8: the employee's requests by type, their Edit pages, cancel a pending one, resubmit a rejected one, open an attachment.
+// The employee's requests by type, their Edit pages, cancel a pending one, resubmit a rejected one, open an attachment.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Issue 11: sending a notification from the notice board, an employee's notifications, and the device registered at sign-in.
+// Sending a notification from the notice board, an employee's notifications, and the device registered at sign-in.
 using System;
 using System.Linq;
 using System.Net.Http;

@@ -1,4 +1,4 @@
-// Issue 7: the request forms, opened from the HR menu, filled through their views and submitted to HrServer.
+// The request forms, opened from the HR menu, filled through their views and submitted to HrServer.
 using System;
 using System.Collections.Generic;
 using System.IO;

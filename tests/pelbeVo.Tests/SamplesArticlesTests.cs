@@ -1,4 +1,4 @@
-// Issue 13: the article, navigation, dashboard, performance, task and timeline samples, opened from the catalog.
+// The article, navigation, dashboard, performance, task and timeline samples, opened from the catalog.
 using System.Collections.Generic;
 using System.Linq;
 using AndroidHost;

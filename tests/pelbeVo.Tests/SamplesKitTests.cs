@@ -1,4 +1,4 @@
-// Issue 15: the UI kit samples opened from the catalog: walkthroughs, dialogs, about and the login mocks.
+// The UI kit samples opened from the catalog: walkthroughs, dialogs, about and the login mocks.
 using System.Collections.Generic;
 using System.Linq;
 using AndroidHost;

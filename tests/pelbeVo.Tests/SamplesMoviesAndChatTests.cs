@@ -1,4 +1,4 @@
-// Issue 14: the movies and chat samples, opened from the catalog.
+// The movies and chat samples, opened from the catalog.
 using System.Linq;
 using AndroidHost;
 using Xamarin.Forms;

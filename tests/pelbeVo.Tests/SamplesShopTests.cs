@@ -1,4 +1,4 @@
-// Issue 14: the shop, order, checkout and shipping samples, opened from the catalog.
+// The shop, order, checkout and shipping samples, opened from the catalog.
 using System.Collections.Generic;
 using System.Linq;
 using AndroidHost;

@@ -1,4 +1,4 @@
-// Issue 6: sign in, a failed sign-in and sign out through LoginPage and ProfilePage.
+// Sign in, a failed sign-in and sign out through LoginPage and ProfilePage.
 using System;
 using System.Linq;
 using AndroidHost;

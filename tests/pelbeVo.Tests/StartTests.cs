@@ -1,4 +1,4 @@
-// Issue 2: the start through MainActivity as AndroidHost does it, and pelbeVo.Droid's device services.
+// The start through MainActivity as AndroidHost does it, and pelbeVo.Droid's device services.
 using System.IO;
 using System.Linq;
 using AndroidHost;

@@ -1,4 +1,4 @@
-// Issue 12: the company's web pages open from the quick links at their addresses; the loading
+// The company's web pages open from the quick links at their addresses; the loading
 // indicator follows the navigation; two pages follow the language.
 using System.Linq;
 using AndroidHost;
