@@ -29,16 +29,15 @@ namespace pelbeVo.Droid
         {
             try
             {
-                Stream stream = null;
-                stream =MainActivity.assetsMGR.Open(filename);
+                Stream stream = MainActivity.assetsMGR.Open(filename);
 
-                byte[] deltaView = new byte[16 * 1024];
+                byte[] buffer = new byte[16 * 1024];
                 using (MemoryStream ms = new MemoryStream())
                 {
                     int count;
-                    while ((count = stream.Read(deltaView, 0, deltaView.Length)) > 0)
+                    while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        ms.Write(deltaView, 0, count);
+                        ms.Write(buffer, 0, count);
                     }
                     return ms.ToArray();
                 }
