@@ -22,7 +22,7 @@ namespace pelbeVo.Droid
 
                 }
 
-                Activity activity = (Activity)MainActivity.Current;
+                Activity activity = MainActivity.Current;
 
                 return await authContext.AcquireTokenAsync(graphResourceUri
                                             , ApplicationID
@@ -54,7 +54,7 @@ namespace pelbeVo.Droid
 
                 }
 
-                Activity activity = (Activity)MainActivity.Current;
+                Activity activity = MainActivity.Current;
 
                 await authContext.AcquireTokenAsync(graphResourceUri
                                             , ApplicationID

@@ -26,7 +26,7 @@ namespace pelbeVo.Droid.Renderers
 
             var
                 orientedOffsetInPixels =
-                ((ItemsLayout)_carousel.ItemsLayout).Orientation == ItemsLayoutOrientation.Horizontal
+                _carousel.ItemsLayout.Orientation == ItemsLayoutOrientation.Horizontal
                     ? ComputeHorizontalScrollOffset()
                     : ComputeVerticalScrollOffset();
 
