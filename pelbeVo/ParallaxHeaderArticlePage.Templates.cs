@@ -4,8 +4,8 @@ using UXDivers.Grial;
 namespace pelbeVo
 {
     /// <summary>
-    /// The named views and the item template loaders that InitializeComponent (.2) uses; the
-    /// loaders build the templates of .3.
+    /// The named views and the item template loaders that InitializeComponent (Layout) uses; the
+    /// loaders build the templates of ItemTemplates.
     /// </summary>
     public partial class ParallaxHeaderArticlePage
     {
