@@ -9,13 +9,13 @@ namespace pelbeVo
     public class CommonManger
     {
         static CommonManger defaultInstance = new CommonManger();
-        ICommonService apiResponse;
+        ICommonService commonService;
         CommonManger()
         {            
      
             // The client is built once, when the single shared instance is created, using the web
             // API address.
-            apiResponse = RestService.For<ICommonService>(CurrentService);
+            commonService = RestService.For<ICommonService>(CurrentService);
         }
 
         public static CommonManger DefaultManager
@@ -42,7 +42,7 @@ namespace pelbeVo
                 // exception and ends in the catch below.
                 source.CancelAfter(TimeSpan.FromSeconds(30));
                 var cancelToken = source.Token;
-                return await apiResponse.GetPlants(cancelToken);
+                return await commonService.GetPlants(cancelToken);
             
             }
             catch (Exception ex)
@@ -63,7 +63,7 @@ namespace pelbeVo
                 var cancelToken = source.Token;
                 
                 // Same thirty-second limit and null-on-failure rule as the plants request.
-                return await apiResponse.GetDepartments(cancelToken);
+                return await commonService.GetDepartments(cancelToken);
                
             }
             catch (Exception ex)

@@ -21,7 +21,7 @@ namespace pelbeVo
     /// </summary>
     public class HrManger
     {
-        IHrService apiResponse;
+        IHrService hrService;
 
         #region Contructor
 
@@ -30,7 +30,7 @@ namespace pelbeVo
         /// once, against Constants.WebApiUrl as it stands when the type is first touched; a later
         /// change to that constant's source is not picked up.
         /// </summary>
-        HrManger() => apiResponse = RestService.For<IHrService>(CurrentService);
+        HrManger() => hrService = RestService.For<IHrService>(CurrentService);
 
         public static HrManger DefaultManager
         {
@@ -58,15 +58,15 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> AddVacationRequestAsync(AzureVacations vacation)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 // The serialized string is never used; Refit serializes the argument itself.
                 string jsonForm = JsonConvert.SerializeObject(vacation);
-                inspecResponse = await apiResponse.AddVacation(vacation,token);
+                response = await hrService.AddVacation(vacation,token);
             }
             catch (Exception ex)
             {
@@ -75,10 +75,10 @@ namespace pelbeVo
                 // The English line and the Arabic line are joined by Environment.NewLine. Callers
                 // cannot tell this text from a server reply by type, only by comparing the
                 // content.
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Takes an AzureVacations, the same model as AddVacationRequestAsync, not
@@ -86,60 +86,60 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> AddMissionRequestAsync(AzureVacations mission)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(mission);
-                inspecResponse = await apiResponse.AddMission(mission,token);
+                response = await hrService.AddMission(mission,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<string> EditUpdateMissionRequestAsync(AzureVacationsMissions mission)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(mission);
-                inspecResponse = await apiResponse.UpdateEditMission(mission,token);
+                response = await hrService.UpdateEditMission(mission,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<string> AddOvertimeRequestAsync(AzureLateOvertimes Overtime)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(Overtime);
-                inspecResponse = await apiResponse.AddOverTime(Overtime,token);
+                response = await hrService.AddOverTime(Overtime,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Returns null on any failure, including a timeout, so callers must null-check.
@@ -147,78 +147,78 @@ namespace pelbeVo
         /// </summary>
         public async Task<VacationModel> GetVacationReplacementTypesBalanceAsync()
         {
-            VacationModel inspecResponse;
+            VacationModel response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetReplacmentVacTypes(UserSettings.Site, App.Employee?.PostalCode, UserSettings.ManagerMail,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetReplacmentVacTypes(UserSettings.Site, App.Employee?.PostalCode, UserSettings.ManagerMail,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<string> AddChangingShiftRequestAsync(AzureChangingShift shift)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(shift);
-                inspecResponse = await apiResponse.ChangingShift(shift,token);
+                response = await hrService.ChangingShift(shift,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<string> AddPenaltyRequestAsync(AzurePenalty penalty)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(penalty);
-                inspecResponse = await apiResponse.AddPenalty(penalty,token);
+                response = await hrService.AddPenalty(penalty,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// A null result means the call failed. An empty list means the server returned no rows.
         /// </summary>
         public async Task<List<MyRequestModel>> GetMyRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetMyRequest(App.Employee?.PostalCode,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetMyRequest(App.Employee?.PostalCode,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// App.Employee is dereferenced without ?. here. With no employee loaded, the
@@ -227,54 +227,54 @@ namespace pelbeVo
         /// </summary>
         public async Task<List<MyRequestModel>> GetWaitingVacationRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingVacationRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetWaitingVacationRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<List<MyRequestModel>> GetWaitingMissionRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingMissionRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetWaitingMissionRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<List<MyRequestModel>> GetWaitingOvertimeRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingOvertimeRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetWaitingOvertimeRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Unlike the other waiting lists, no site is sent, so the result is not filtered by
@@ -282,71 +282,71 @@ namespace pelbeVo
         /// </summary>
         public async Task<List<MyRequestModel>> GetWaitingChangingRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingChangingRequest(App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetWaitingChangingRequest(App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<List<MyRequestModel>> GetWaitingPenaltiesRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingPenaltiesRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetWaitingPenaltiesRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<VacationModel> GetVacationMissionDetailsAsync(int serial)
         {
-            VacationModel inspecResponse;
+            VacationModel response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetVacationMissionDetails(serial, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetVacationMissionDetails(serial, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<OvertimePermissionRequestModel> GetOvertimePermissionDetailsAsync(int serial)
         {
-            OvertimePermissionRequestModel inspecResponse;
+            OvertimePermissionRequestModel response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetOvertimePermissionDetails(serial, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetOvertimePermissionDetails(serial, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Without a stored ManagerMail, the fixed fallback address is sent instead of an empty
@@ -354,21 +354,21 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> UpdateVacationRequestAsync(int serial, int status, int steps, string rejectionReason)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdateVacation(serial, App.Employee?.DisplayName,string.IsNullOrEmpty(UserSettings.ManagerMail)? "manager@hr-portal.example": UserSettings.ManagerMail, status, steps, App.Employee?.Mail, rejectionReason,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.UpdateVacation(serial, App.Employee?.DisplayName,string.IsNullOrEmpty(UserSettings.ManagerMail)? "manager@hr-portal.example": UserSettings.ManagerMail, status, steps, App.Employee?.Mail, rejectionReason,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Same as UpdateVacationRequestAsync but also sends endDate, which is passed on to the
@@ -376,57 +376,57 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> UpdateMedicalVacationRequestAsync(int serial, int status, int steps, DateTime endDate, string rejectionReason)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdateMedicalVacation(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail, endDate, rejectionReason, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.UpdateMedicalVacation(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail, endDate, rejectionReason, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<string> UpdateMissionRequestAsync(int serial, int status, int steps)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdateMission(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.UpdateMission(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<string> UpdateOvertimeRequestAsync(int serial, int status, int steps)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdateOvertime(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.UpdateOvertime(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Status is a string here, while vacation, mission and overtime updates use int status and
@@ -434,21 +434,21 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> UpdateChangingRequestAsync(int serial, string status)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdateChangingRequest(serial, App.Employee?.DisplayName, status,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.UpdateChangingRequest(serial, App.Employee?.DisplayName, status,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Status is a string, like UpdateChangingRequestAsync, but the manager mail with its
@@ -456,21 +456,21 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> UpdatePenaltyRequestAsync(int serial, string status)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdatePenaltyRequest(serial, App.Employee?.DisplayName,string.IsNullOrEmpty(UserSettings.ManagerMail)? "manager@hr-portal.example": UserSettings.ManagerMail, status, App.Employee?.Mail,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.UpdatePenaltyRequest(serial, App.Employee?.DisplayName,string.IsNullOrEmpty(UserSettings.ManagerMail)? "manager@hr-portal.example": UserSettings.ManagerMail, status, App.Employee?.Mail,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Looks up the signed-in employee on the current site. Returns null both on failure and
@@ -480,10 +480,10 @@ namespace pelbeVo
         {
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                return await apiResponse.GetArEmployeeData(App.Employee?.PostalCode, UserSettings.Site,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                return await hrService.GetArEmployeeData(App.Employee?.PostalCode, UserSettings.Site,token);
             }
             catch (Exception ex)
             {
@@ -499,10 +499,10 @@ namespace pelbeVo
         {
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                return await apiResponse.GetArEmployeeData(PostalCode,"",token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                return await hrService.GetArEmployeeData(PostalCode,"",token);
             }
             catch (Exception ex)
             {
@@ -517,11 +517,11 @@ namespace pelbeVo
         {
              try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(device);
-                return await apiResponse.SaveEmployeeDeviceInfo(device,token);
+                return await hrService.SaveEmployeeDeviceInfo(device,token);
             }
             catch (Exception ex)
             {
@@ -536,10 +536,10 @@ namespace pelbeVo
         {
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                return await apiResponse.GetMyNotification(App.Employee.PostalCode,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                return await hrService.GetMyNotification(App.Employee.PostalCode,token);
             }
             catch (Exception ex)
             {
@@ -555,11 +555,11 @@ namespace pelbeVo
         {
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(notification);
-                await apiResponse.SendNotification(notification,token);
+                await hrService.SendNotification(notification,token);
             }
             catch (Exception ex)
             {
@@ -576,14 +576,14 @@ namespace pelbeVo
         {
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 if (UserSettings.Site == "HQ")
                     return
-                        await apiResponse.GetHQTimeSheet(App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),token);
+                        await hrService.GetHQTimeSheet(App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),token);
                 return
-                    await apiResponse.GetSadatTimeSheet(UserSettings.Site, App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),token);
+                    await hrService.GetSadatTimeSheet(UserSettings.Site, App.Employee?.PostalCode, startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),token);
             }
             catch (Exception ex)
             {
@@ -599,12 +599,12 @@ namespace pelbeVo
         {
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 // Uses UserSettings.Mail, not App.Employee.Mail, so this works before the employee
                 // record has loaded.
-                UserSettings.RequestCount = await apiResponse.GetWaitingCount(UserSettings.Mail,token);
+                UserSettings.RequestCount = await hrService.GetWaitingCount(UserSettings.Mail,token);
             }
             catch (Exception ex)
             {
@@ -615,56 +615,56 @@ namespace pelbeVo
         }
         public async Task<string> AddHSERequestAsync(HSEUnsafeWork request)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(request);
-                inspecResponse = await apiResponse.AddHseRequest(request,token);
+                response = await hrService.AddHseRequest(request,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<List<HSEUnsafeWork>> GetWaitingHseRequestAsync()
         {
-            List<HSEUnsafeWork> inspecResponse;
+            List<HSEUnsafeWork> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingHseRequest(App.Employee.Mail,token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetWaitingHseRequest(App.Employee.Mail,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         public async Task<HSEUnsafeWorkRl> GetHseRequestDetailsAsync(int reportId)
         {
-            HSEUnsafeWorkRl inspecResponse;
+            HSEUnsafeWorkRl response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetHseRequestDetails(reportId, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await hrService.GetHseRequestDetails(reportId, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Its failure text is English only and differs from the submit apology, so callers
@@ -672,21 +672,21 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> EvaluateHSERequestAsync(HSEUnsafeWorkRl request)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(request);
-                inspecResponse = await apiResponse.EvaluateHseWork(request,token);
+                response = await hrService.EvaluateHseWork(request,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't save this request now please try again later!";
+                response = "Sorry, We couldn't save this request now please try again later!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// reportId is passed to the endpoint alongside the request body. This method shares the
@@ -694,21 +694,21 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> FinishHSERequestAsync(HSEUnsafeWorkRl request, int reportId)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
                 string jsonForm = JsonConvert.SerializeObject(request);
-                inspecResponse = await apiResponse.AddHsePrceduer(request,reportId,token);
+                response = await hrService.AddHsePrceduer(request,reportId,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't save this request now please try again later!";
+                response = "Sorry, We couldn't save this request now please try again later!";
             }
-            return inspecResponse;
+            return response;
         }
         #endregion Refit
     }

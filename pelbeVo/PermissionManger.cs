@@ -16,11 +16,11 @@ namespace pelbeVo
     /// </summary>
     public class PermissionManger
     {
-        IPermissionService apiResponse;
+        IPermissionService permissionService;
 
         #region Contructor
 
-        PermissionManger() => apiResponse = RestService.For<IPermissionService>(CurrentService);
+        PermissionManger() => permissionService = RestService.For<IPermissionService>(CurrentService);
 
         public static PermissionManger DefaultManager
         {
@@ -40,23 +40,23 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> AddPermissionRequestAsync(AzureLateOvertimes permission)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
 
                 string jsonForm = JsonConvert.SerializeObject(permission);
-                inspecResponse = await apiResponse.AddPermission(permission,token);
+                response = await permissionService.AddPermission(permission,token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Bypasses Refit and CurrentService and posts to Constants.WebApiUrl plus a fixed path
@@ -117,20 +117,20 @@ namespace pelbeVo
         /// </summary>
         public async Task<List<MyRequestModel>> GetWaitingPermissionRequestAsync()
         {
-            List<MyRequestModel> inspecResponse;
+            List<MyRequestModel> response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.GetWaitingPermissionRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await permissionService.GetWaitingPermissionRequest(UserSettings.Site, App.Employee.DisplayName, App.Employee.Mail, App.Employee.Department, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = null;
+                response = null;
             }
-            return inspecResponse;
+            return response;
         }
         /// <summary>
         /// Sends the same fallback manager address as the HrManger approval calls when ManagerMail
@@ -138,21 +138,21 @@ namespace pelbeVo
         /// </summary>
         public async Task<string> UpdatePermissionRequestAsync(int serial, int status, int steps)
         {
-            string inspecResponse;
+            string response;
             try
             {
-                var CancellationToken = new CancellationTokenSource();
-                CancellationToken.CancelAfter(TimeSpan.FromSeconds(30));
-                var token = CancellationToken.Token;
-                inspecResponse = await apiResponse.UpdatePermission(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail, token);
+                var source = new CancellationTokenSource();
+                source.CancelAfter(TimeSpan.FromSeconds(30));
+                var token = source.Token;
+                response = await permissionService.UpdatePermission(serial, App.Employee?.DisplayName, string.IsNullOrEmpty(UserSettings.ManagerMail) ? "manager@hr-portal.example" : UserSettings.ManagerMail, status, steps, App.Employee?.Mail, token);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                inspecResponse = "Sorry, We couldn't submit your request now please try again later!" +
+                response = "Sorry, We couldn't submit your request now please try again later!" +
                               Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!";
             }
-            return inspecResponse;
+            return response;
         }
         #endregion Refit
     }
