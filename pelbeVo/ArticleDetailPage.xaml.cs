@@ -35,9 +35,9 @@ namespace pelbeVo
             if (e.Item == null)
                 return;
 
-            Comments _Comments = Comments_List.SelectedItem as Comments;
-            string Comment_ID = _Comments.ID.ToString();
-            DisplayAlert("Tap", "Tapped " + _Comments.Comment, "OK");
+            Comments comment = Comments_List.SelectedItem as Comments;
+            string Comment_ID = comment.ID.ToString();
+            DisplayAlert("Tap", "Tapped " + comment.Comment, "OK");
         }
 
         DataTemplate CreateCommentItemTemplate()

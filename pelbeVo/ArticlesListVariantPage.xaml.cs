@@ -17,8 +17,8 @@ namespace pelbeVo
 
         private async void OnItemTapped(object sender, System.EventArgs e)
         {
-            var page = sender as ListView;
-            var selectedData = page.SelectedItem as ArticleData;
+            var listView = sender as ListView;
+            var selectedData = listView.SelectedItem as ArticleData;
 
             var articleDetailpage = new ArticleDetailPage(selectedData);
             await Navigation.PushAsync(articleDetailpage);

@@ -211,11 +211,11 @@ namespace pelbeVo
         /// shift group) matches no group Value, SelectedGroup stays null and the user must pick a group again before
         /// resubmitting.
         /// </summary>
-        private void LoadData(MyRequestModel rejecteCF)
+        private void LoadData(MyRequestModel rejectedRequest)
         {
-            Date = rejecteCF.FromDate.Value.Date;
-            SelectedGroup = GroupList.Where(g => g.Value == rejecteCF.LeaveType).FirstOrDefault();
-            Reason = rejecteCF.Notes;
+            Date = rejectedRequest.FromDate.Value.Date;
+            SelectedGroup = GroupList.Where(g => g.Value == rejectedRequest.LeaveType).FirstOrDefault();
+            Reason = rejectedRequest.Notes;
 
         }
 
@@ -322,7 +322,7 @@ namespace pelbeVo
         /// Same checks and fields as SubmitRequest, but with the rejected request's serial as ID
         /// and Status set back to "Pending". It calls the same add method.
         /// </summary>
-        public async Task ReSubmitRequest(MyRequestModel rejecteCF)
+        public async Task ReSubmitRequest(MyRequestModel rejectedRequest)
         {
             try
             {
@@ -351,7 +351,7 @@ namespace pelbeVo
 
                 Shift = new AzureChangingShift
                 {
-                    ID = rejecteCF.serial,
+                    ID = rejectedRequest.serial,
                     Employee = App.Employee.PostalCode,
                     EmployeeName = App.Employee.DisplayName,
                     EmployeeMail = App.Employee.Mail.ToLower(),

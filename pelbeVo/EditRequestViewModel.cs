@@ -390,8 +390,8 @@ namespace pelbeVo
         {
             try
             {
-                Uri _photo = new Uri(Request?.ContentType);
-                await Browser.OpenAsync(_photo.AbsoluteUri.Replace("file:///D:/home/site/wwwroot", Constants.WebApiUrl));
+                Uri fileUri = new Uri(Request?.ContentType);
+                await Browser.OpenAsync(fileUri.AbsoluteUri.Replace("file:///D:/home/site/wwwroot", Constants.WebApiUrl));
             }
             catch (Exception e)
             {

@@ -10,8 +10,8 @@ namespace pelbeVo
     public partial class RejectionReasonPopup : PopupPage
     {
         INavigation _navigation { get; set; }
-        int Rserial;
-        int Rsteps;
+        int _serial;
+        int _steps;
         bool IsMedical;
         /// <summary>
         /// Popup for entering a rejection reason. The request is identified by serial and step, and
@@ -20,8 +20,8 @@ namespace pelbeVo
         public RejectionReasonPopup(INavigation navigation, int serial, int step, bool isMedical)
         {
             InitializeComponent();
-            Rserial = serial;
-            Rsteps = step;
+            _serial = serial;
+            _steps = step;
             _navigation = navigation;
             IsMedical = isMedical;
         }
@@ -38,11 +38,11 @@ namespace pelbeVo
                 if (IsMedical == true) 
                 {
                     // The 2 passed here and below is the same status value for both request kinds.
-                    response = await HrManger.DefaultManager.UpdateMedicalVacationRequestAsync(Rserial, 2, Rsteps, new DateTime(), reasonEditor.Text);
+                    response = await HrManger.DefaultManager.UpdateMedicalVacationRequestAsync(_serial, 2, _steps, new DateTime(), reasonEditor.Text);
                 }
                 else
                 {
-                    response = await HrManger.DefaultManager.UpdateVacationRequestAsync(Rserial, 2, Rsteps, reasonEditor.Text);
+                    response = await HrManger.DefaultManager.UpdateVacationRequestAsync(_serial, 2, _steps, reasonEditor.Text);
                 }
 
                 // Success is detected only by this phrase in the returned text, compared

@@ -269,12 +269,12 @@ namespace pelbeVo
 				}
 
 				//Date format
-				var FromTime = this.FromTime.ToString();
-				var ToTime = this.ToTime.ToString();
+				var fromTime = FromTime.ToString();
+				var toTime = ToTime.ToString();
 				// For a span under one day, TimeSpan.ToString() gives "hh:mm:ss", e.g. "09:30:00".
 				// Characters 0-1 and 3-4 rebuild "+0930", as every reader expects, and drop the seconds.
-				Mission.FromTime = "+" + FromTime.Substring(0, 2) + FromTime.Substring(3, 2);
-				Mission.ToTime = "+" + ToTime.Substring(0, 2) + ToTime.Substring(3, 2);
+				Mission.FromTime = "+" + fromTime.Substring(0, 2) + fromTime.Substring(3, 2);
+				Mission.ToTime = "+" + toTime.Substring(0, 2) + toTime.Substring(3, 2);
 				Mission.FromDate = FromDateOffset;
 				Mission.ToDate = ToDateOffset;
 

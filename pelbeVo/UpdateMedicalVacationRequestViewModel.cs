@@ -169,18 +169,18 @@ namespace pelbeVo
                     }
                     await new Xamarin.Essentials.Permissions.StorageRead().RequestAsync();
                 }
-                var fileImage = await Plugin.FilePicker.CrossFilePicker.Current.PickFile();
+                var file = await Plugin.FilePicker.CrossFilePicker.Current.PickFile();
                 // A cancelled pick reports a failure and leaves any earlier file and name
                 // unchanged.
-                if (fileImage == null)
+                if (file == null)
                 {
                     await PopupNavigation.Instance.PushAsync(new SimpleDialogNoTitleInverse("pelbeVo"
                        , "Sorry, We couldn't attach your file!" +
                        Environment.NewLine + "عذرا ، لم نتمكن من إرفاق ملفك!"));
                     return;
                 }
-                Filename = fileImage.FileName;
-                Data = fileImage.DataArray;
+                Filename = file.FileName;
+                Data = file.DataArray;
             }
             catch (Exception ex)
             {
@@ -195,8 +195,8 @@ namespace pelbeVo
                 // ContentType holds the server-side file path of the attachment. The local
                 // site-root prefix is replaced with the web API address so the browser can reach
                 // the file.
-                Uri fileName = new Uri(Request?.ContentType);
-                await Browser.OpenAsync(fileName.AbsoluteUri.Replace(@"file:///D:/home/site/wwwroot", Constants.WebApiUrl));
+                Uri uri = new Uri(Request?.ContentType);
+                await Browser.OpenAsync(uri.AbsoluteUri.Replace(@"file:///D:/home/site/wwwroot", Constants.WebApiUrl));
 
             }
             catch (Exception ex)

@@ -615,14 +615,14 @@ namespace pelbeVo
 
                 // Any balance that is not an integer, including "N/A", counts as 0 here. With no
                 // loaded balance, a contract leave therefore passes only when the span is 0 days.
-                var isAnnual = int.TryParse(AnnualBalance, out int annual) ? int.Parse(AnnualBalance) : 0;
-                var isCasual = int.TryParse(CasualBalance, out int casual) ? int.Parse(CasualBalance) : 0;
+                var annualDays = int.TryParse(AnnualBalance, out int annual) ? annual : 0;
+                var casualDays = int.TryParse(CasualBalance, out int casual) ? casual : 0;
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
                     // The request is rejected only when the span exceeds both balances; fitting
                     // either one is enough.
-                    if ((ToDate - FromDate).TotalDays > isAnnual && (ToDate - FromDate).TotalDays > isCasual)
+                    if ((ToDate - FromDate).TotalDays > annualDays && (ToDate - FromDate).TotalDays > casualDays)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -672,11 +672,11 @@ namespace pelbeVo
                 // because annual is tried first.
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate - FromDate).TotalDays <= isAnnual)
+                    if ((ToDate - FromDate).TotalDays <= annualDays)
                     {
                         Request.LeaveType = "Annual Vacation";
                     }
-                    else if ((ToDate - FromDate).TotalDays <= isCasual)
+                    else if ((ToDate - FromDate).TotalDays <= casualDays)
                     {
                         Request.LeaveType = "Casual Vacation";
                     }
@@ -840,12 +840,12 @@ namespace pelbeVo
                     return;
                 }
 
-                var isAnnual = int.TryParse(AnnualBalance, out int annual) ? int.Parse(AnnualBalance) : 0;
-                var isCasual = int.TryParse(CasualBalance, out int casual) ? int.Parse(CasualBalance) : 0;
+                var annualDays = int.TryParse(AnnualBalance, out int annual) ? annual : 0;
+                var casualDays = int.TryParse(CasualBalance, out int casual) ? casual : 0;
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate - FromDate).TotalDays > isAnnual && (ToDate - FromDate).TotalDays > isCasual)
+                    if ((ToDate - FromDate).TotalDays > annualDays && (ToDate - FromDate).TotalDays > casualDays)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -884,11 +884,11 @@ namespace pelbeVo
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate - FromDate).TotalDays <= isAnnual)
+                    if ((ToDate - FromDate).TotalDays <= annualDays)
                     {
                         Request.LeaveType = "Annual Vacation";
                     }
-                    else if ((ToDate - FromDate).TotalDays <= isCasual)
+                    else if ((ToDate - FromDate).TotalDays <= casualDays)
                     {
                         Request.LeaveType = "Casual Vacation";
                     }
