@@ -436,37 +436,37 @@ namespace pelbeVo
             {
                 if (SelectedOverTime == null || string.IsNullOrEmpty(SelectedOverTime))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Please select overtime type!" + Environment.NewLine + "برجاء إختيار نوع الأضافى!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle1, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please select overtime type!" + Environment.NewLine + "برجاء إختيار نوع الأضافى!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 // Seconds are dropped, so the order and future checks work at minute precision.
-                DateTime dateTime1 = new DateTime(FromDate.Year, FromDate.Month, FromDate.Day, FromTime.Hours, FromTime.Minutes, 0);
-                DateTime dateTime2 = new DateTime(ToDate.Year, ToDate.Month, ToDate.Day, ToTime.Hours, ToTime.Minutes, 0);
+                DateTime start = new DateTime(FromDate.Year, FromDate.Month, FromDate.Day, FromTime.Hours, FromTime.Minutes, 0);
+                DateTime end = new DateTime(ToDate.Year, ToDate.Month, ToDate.Day, ToTime.Hours, ToTime.Minutes, 0);
                 // Zero hours is checked first. This catches an empty attendance result on HQ and
                 // equal start and end times elsewhere.
                 if (Hours == 0)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle2 = new SimpleDialogNoTitleInverse("pelbeVo", "Invalid overtime time!" + Environment.NewLine + "الوقت الإضافي غير صالح!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle2, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Invalid overtime time!" + Environment.NewLine + "الوقت الإضافي غير صالح!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
-                else if (dateTime1 > dateTime2)
+                else if (start > end)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle3 = new SimpleDialogNoTitleInverse("pelbeVo", "The end time of the overtime must be greater than the start time!" + Environment.NewLine + "يجب أن يكون وقت انتهاء الأضافى أكبر من وقت البدء!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle3, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The end time of the overtime must be greater than the start time!" + Environment.NewLine + "يجب أن يكون وقت انتهاء الأضافى أكبر من وقت البدء!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
-                else if (dateTime2 > DateTime.Now)
+                else if (end > DateTime.Now)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle4 = new SimpleDialogNoTitleInverse("pelbeVo", "You are not eligible to submit this request before its date!" + Environment.NewLine + "لست مؤهلاً لتقديم هذا الطلب قبل تاريخه!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle4, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You are not eligible to submit this request before its date!" + Environment.NewLine + "لست مؤهلاً لتقديم هذا الطلب قبل تاريخه!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 else if (string.IsNullOrEmpty(Reason) || string.IsNullOrWhiteSpace(Reason))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle5 = new SimpleDialogNoTitleInverse("pelbeVo", "Please write the reason!" + Environment.NewLine + "برجاء كتابة السبب!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle5, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please write the reason!" + Environment.NewLine + "برجاء كتابة السبب!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 DateTimeOffset dateTimeOffset = new DateTimeOffset(FromDate.Year, FromDate.Month, FromDate.Day, 0, 0, 0, TimeSpan.Zero);
@@ -500,13 +500,13 @@ namespace pelbeVo
                 // the generic failure dialog.
                 if (res.ToLower().Contains("saved successfully"))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle4 = new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!" + Environment.NewLine + "تم تقديم طلبكم بنجاح!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle4, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!" + Environment.NewLine + "تم تقديم طلبكم بنجاح!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     await _navigation.PopAsync();
                     return;
                 }
-                SimpleDialogNoTitleInverse simpleDialogNoTitle7 = new SimpleDialogNoTitleInverse("pelbeVo", res);
-                await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle7, true);
+                SimpleDialogNoTitleInverse replyDialog = new SimpleDialogNoTitleInverse("pelbeVo", res);
+                await PopupNavigation.Instance.PushAsync(replyDialog, true);
             }
             catch
             {
@@ -517,8 +517,8 @@ namespace pelbeVo
                 // IsBusy is reset here because an exception thrown during the server call skips
                 // the reset after it.
                 IsBusy = false;
-                SimpleDialogNoTitleInverse simpleDialogNoTitle2 = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, We couldn't submit your request now please try again later!" + Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!");
-                await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle2, true);
+                SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, We couldn't submit your request now please try again later!" + Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!");
+                await PopupNavigation.Instance.PushAsync(dialog, true);
             }
         }
 
@@ -533,28 +533,28 @@ namespace pelbeVo
             {
                 if (SelectedOverTime == null || string.IsNullOrEmpty(SelectedOverTime))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Please select overtime type!" + Environment.NewLine + "برجاء إختيار نوع الأضافى!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle1, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please select overtime type!" + Environment.NewLine + "برجاء إختيار نوع الأضافى!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
-                DateTime dateTime1 = new DateTime(FromDate.Year, FromDate.Month, FromDate.Day, FromTime.Hours, FromTime.Minutes, 0);
-                DateTime dateTime2 = new DateTime(ToDate.Year, ToDate.Month, ToDate.Day, ToTime.Hours, ToTime.Minutes, 0);
-                if (dateTime1 > dateTime2)
+                DateTime start = new DateTime(FromDate.Year, FromDate.Month, FromDate.Day, FromTime.Hours, FromTime.Minutes, 0);
+                DateTime end = new DateTime(ToDate.Year, ToDate.Month, ToDate.Day, ToTime.Hours, ToTime.Minutes, 0);
+                if (start > end)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle2 = new SimpleDialogNoTitleInverse("pelbeVo", "The end time of the overtime must be greater than the start time!" + Environment.NewLine + "يجب أن يكون وقت انتهاء الأضافى أكبر من وقت البدء!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle2, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The end time of the overtime must be greater than the start time!" + Environment.NewLine + "يجب أن يكون وقت انتهاء الأضافى أكبر من وقت البدء!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
-                else if (dateTime2 > DateTime.Now)
+                else if (end > DateTime.Now)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle3 = new SimpleDialogNoTitleInverse("pelbeVo", "You are not eligible to submit this request before its date!" + Environment.NewLine + "لست مؤهلاً لتقديم هذا الطلب قبل تاريخه!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle3, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You are not eligible to submit this request before its date!" + Environment.NewLine + "لست مؤهلاً لتقديم هذا الطلب قبل تاريخه!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 else if (string.IsNullOrEmpty(Reason) || string.IsNullOrWhiteSpace(Reason))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle4 = new SimpleDialogNoTitleInverse("pelbeVo", "Please write the reason!" + Environment.NewLine + "برجاء كتابة السبب!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle4, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please write the reason!" + Environment.NewLine + "برجاء كتابة السبب!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 DateTimeOffset dateTimeOffset = new DateTimeOffset(FromDate.Year, FromDate.Month, FromDate.Day, 0, 0, 0, TimeSpan.Zero);
@@ -583,13 +583,13 @@ namespace pelbeVo
                 IsBusy = false;
                 if (res.ToLower().Contains("saved successfully"))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle3 = new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!" + Environment.NewLine + "تم تقديم طلبكم بنجاح!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle3, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!" + Environment.NewLine + "تم تقديم طلبكم بنجاح!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     await _navigation.PopAsync();
                     return;
                 }
-                SimpleDialogNoTitleInverse simpleDialogNoTitle5 = new SimpleDialogNoTitleInverse("pelbeVo", res);
-                await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle5, true);
+                SimpleDialogNoTitleInverse replyDialog = new SimpleDialogNoTitleInverse("pelbeVo", res);
+                await PopupNavigation.Instance.PushAsync(replyDialog, true);
             }
             catch
             {
@@ -598,8 +598,8 @@ namespace pelbeVo
             if (error == 1)
             {
                 IsBusy = false;
-                SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, We couldn't submit your request now please try again later!" + Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!");
-                await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle1, true);
+                SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, We couldn't submit your request now please try again later!" + Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!");
+                await PopupNavigation.Instance.PushAsync(dialog, true);
             }
         }
 

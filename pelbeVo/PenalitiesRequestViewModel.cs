@@ -202,24 +202,24 @@ namespace pelbeVo
                 // record sent pairs IssueCode with the IssueName looked up for it.
                 if (IssueEmp == null)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Please select changing type!" + Environment.NewLine + "برجاء إختيار نوع التبديل!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle1, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please select changing type!" + Environment.NewLine + "برجاء إختيار نوع التبديل!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 else if (SelectedValue == null)
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Please select the penalty value!" + Environment.NewLine + "الرجاء تحديد قيمة العقوبة!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle1, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please select the penalty value!" + Environment.NewLine + "الرجاء تحديد قيمة العقوبة!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 else if (string.IsNullOrEmpty(Reason) || string.IsNullOrWhiteSpace(Reason))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle2 = new SimpleDialogNoTitleInverse("pelbeVo", "Please write the reason!" + Environment.NewLine + "برجاء كتابة السبب!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle2, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Please write the reason!" + Environment.NewLine + "برجاء كتابة السبب!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     return;
                 }
                 // CreateDate and IssueDate both take the chosen date at local midnight.
-                DateTime dateTime1 = new DateTime(Date.Year, Date.Month, Date.Day, 0, 0, 0);
+                DateTime issueDate = new DateTime(Date.Year, Date.Month, Date.Day, 0, 0, 0);
                 Penalty = new AzurePenalty()
                 {
                     Employee = IssueCode,
@@ -231,8 +231,8 @@ namespace pelbeVo
                     Department = App.Employee.Department,
                     Reason = Reason,
                     ReasobType = "0",
-                    CreateDate = dateTime1,
-                    IssueDate = dateTime1,
+                    CreateDate = issueDate,
+                    IssueDate = issueDate,
                     Site = UserSettings.Site,
                     WaitingFor = UserSettings.ManagerMail.ToLower(),
                     Status = "Pending"
@@ -244,13 +244,13 @@ namespace pelbeVo
                 // requests. Any other reply text is shown as is.
                 if (res.ToLower().Contains("saved successfully"))
                 {
-                    SimpleDialogNoTitleInverse simpleDialogNoTitle3 = new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!" + Environment.NewLine + "تم تقديم طلبكم بنجاح!");
-                    await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle3, true);
+                    SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Your request has been submitted successfully!" + Environment.NewLine + "تم تقديم طلبكم بنجاح!");
+                    await PopupNavigation.Instance.PushAsync(dialog, true);
                     await _navigation.PopAsync();
                     return;
                 }
-                SimpleDialogNoTitleInverse simpleDialogNoTitle5 = new SimpleDialogNoTitleInverse("pelbeVo", res);
-                await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle5, true);
+                SimpleDialogNoTitleInverse replyDialog = new SimpleDialogNoTitleInverse("pelbeVo", res);
+                await PopupNavigation.Instance.PushAsync(replyDialog, true);
             }
             catch
             {
@@ -259,8 +259,8 @@ namespace pelbeVo
             if (error == 1)
             {
                 IsBusy = false;
-                SimpleDialogNoTitleInverse simpleDialogNoTitle1 = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, We couldn't submit your request now please try again later!" + Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!");
-                await PopupNavigation.Instance.PushAsync(simpleDialogNoTitle1, true);
+                SimpleDialogNoTitleInverse dialog = new SimpleDialogNoTitleInverse("pelbeVo", "Sorry, We couldn't submit your request now please try again later!" + Environment.NewLine + "لم نتمكن من تقديم طلبك الآن ، يرجى المحاولة مرة أخرى لاحقًا!");
+                await PopupNavigation.Instance.PushAsync(dialog, true);
             }
         }
 
