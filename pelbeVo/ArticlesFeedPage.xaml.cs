@@ -18,8 +18,7 @@ namespace pelbeVo
         async void OnItemTapped(object sender, EventArgs e)
         {
             // The cast gives null when the selected item isn't ArticleData.
-            ArticleDetailPage ArticleDetailPage = new ArticleDetailPage(((ListView)sender).SelectedItem as ArticleData); ;
-            await Navigation.PushAsync(ArticleDetailPage);
+            await Navigation.PushAsync(new ArticleDetailPage(((ListView)sender).SelectedItem as ArticleData));
 
         }
     }

@@ -330,9 +330,7 @@ namespace pelbeVo
                     // Seconds count here but are dropped in the checks and the hh:mm strings sent
                     // on submission.
                     DateTime toDate = new DateTime(ToDate.Date.Year, ToDate.Date.Month, ToDate.Date.Day, ToTime.Hours, ToTime.Minutes, ToTime.Seconds);
-                    var time = toDate.Ticks - fromDate.Ticks;
-                    TimeSpan span = new TimeSpan(time);
-                    Hours = span.TotalHours;
+                    Hours = (toDate - fromDate).TotalHours;
                 }
             }
             catch
@@ -404,7 +402,7 @@ namespace pelbeVo
                     // Only the day part of ToDate is used later, so it moves to the next day only
                     // when Hours is 24 or more. Example: 26 hours on 10 March gives 11 March
                     // 02:00.
-                    ToDate = rejectedRequest.Date.Value.Date.AddHours((double)rejectedRequest.Hours.Value);
+                    ToDate = rejectedRequest.Date.Value.Date.AddHours(rejectedRequest.Hours.Value);
                     Reason = rejectedRequest.Reason;
                     // The times are restored last, so on non-HQ sites these setters recompute
                     // Hours from the restored dates and times.
@@ -412,7 +410,7 @@ namespace pelbeVo
                     ToTime = TimeSpan.Parse(rejectedRequest.ToTime);
                     // HQ hours come from the rejected request until a lookup replaces them.
                     if (!IsSadateSite)
-                        Hours = (double)rejectedRequest.Hours.Value;
+                        Hours = rejectedRequest.Hours.Value;
                 }
                 // For three seconds after loading, changes to the type or to FromDate do not
                 // trigger an attendance lookup.

@@ -10,7 +10,7 @@ namespace pelbeVo
         public PoliciesPage()
         {
             InitializeComponent();
-            var url = $"https://intranet.example/sites/portal/SitePages/{"Policies.aspx"}";
+            var url = "https://intranet.example/sites/portal/SitePages/Policies.aspx";
             WebView.Source = url;
         }
 

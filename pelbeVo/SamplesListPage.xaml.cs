@@ -88,11 +88,11 @@ namespace pelbeVo
             base.OnAppearing();
             SetThemeMode();
             await DependencyService.Get<IUpdateNotificationBadgeIcon>().UpdateNotificationBadgeCount();
-            // Only the notice board flow and category 2 get a fresh view model on every
+            // Only the notice board flow and the HR category get a fresh view model on every
             // appearance. Other pages keep the one built in the constructor.
             if ((_isFlow) && _flowType == FlowType.NoticeBoard)
                 BindingContext = new SamplesFlowViewModel(Navigation, _flowType);
-            else if (!_isFlow && _categoryId == 2)
+            else if (!_isFlow && _categoryId == SamplesCatalog.HrCategory)
                 BindingContext = new SamplesCategoryViewModel(Navigation, _categoryId);
 
         }

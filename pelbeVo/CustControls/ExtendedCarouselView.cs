@@ -18,7 +18,7 @@ namespace pelbeVo.CustControls
 
         public void AndroidScrollEnd()
         {
-            var horizontal = ((ItemsLayout)ItemsLayout).Orientation == ItemsLayoutOrientation.Horizontal;
+            var horizontal = ItemsLayout.Orientation == ItemsLayoutOrientation.Horizontal;
             var itemSize = horizontal ? Width : Height;
             if (itemSize > 0)
             {
