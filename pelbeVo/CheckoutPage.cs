@@ -149,7 +149,7 @@ namespace pelbeVo
 			optionsRepeater.SetValue (Repeater.ItemSizeProperty, 36d);
 			optionsRepeater.SetBinding (Repeater.SelectedItemProperty, new Binding ("OptionSelected", BindingMode.TwoWay));
 
-			var itemTemplateLoader = new CheckoutPage.lp ();
+			var itemTemplateLoader = new CheckoutPage.OptionTemplateLoader ();
 			// The array lists the template's ancestors from the template outward to the page. The
 			// same order is used for the selected-item template.
 			itemTemplateLoader.parentValues = new object[] { itemTemplate, optionsRepeater, optionsCard, cardsStack, scrollView, contentGrid, rootGrid, this };
@@ -157,7 +157,7 @@ namespace pelbeVo
 			((IDataTemplate)itemTemplate).LoadTemplate = new Func<object> (itemTemplateLoader.LoadDataTemplate);
 			optionsRepeater.SetValue (Repeater.ItemTemplateProperty, itemTemplate);
 
-			var selectedItemTemplateLoader = new CheckoutPage.lq ();
+			var selectedItemTemplateLoader = new CheckoutPage.SelectedOptionTemplateLoader ();
 			selectedItemTemplateLoader.parentValues = new object[] { selectedItemTemplate, optionsRepeater, optionsCard, cardsStack, scrollView, contentGrid, rootGrid, this };
 			selectedItemTemplateLoader.root = this;
 			((IDataTemplate)selectedItemTemplate).LoadTemplate = new Func<object> (selectedItemTemplateLoader.LoadDataTemplate);

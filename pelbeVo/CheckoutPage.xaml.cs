@@ -23,23 +23,23 @@ namespace pelbeVo {
 	/// <summary>
 	/// An option that is not chosen: the chosen option's row, unticked.
 	/// </summary>
-	private sealed class lp {
+	private sealed class OptionTemplateLoader {
 		internal object[] parentValues;
 		internal CheckoutPage root;
 
 		internal object LoadDataTemplate() {
-			var row = (Grid)new lq { parentValues = parentValues, root = root }.LoadDataTemplate();
+			var row = (Grid)new SelectedOptionTemplateLoader { parentValues = parentValues, root = root }.LoadDataTemplate();
 			((Checkbox)row.Children[0]).IsChecked = false;
 			return row;
 		}
 	}
 
-	private sealed partial class lq {
+	private sealed partial class SelectedOptionTemplateLoader {
 		internal object[] parentValues;
 		internal CheckoutPage root;
 	}
 
-	private sealed partial class lq {
+	private sealed partial class SelectedOptionTemplateLoader {
 		/// <summary>
 		/// Builds one option row: a ticked checkbox in an auto-width column, then a label filling
 		/// the rest of the row.

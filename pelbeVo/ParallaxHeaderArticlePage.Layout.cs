@@ -189,7 +189,7 @@ namespace pelbeVo
             relatedRepeater.SetValue(Repeater.ItemSizeProperty, (double)new OnIdiom<double> { Phone = 120d, Tablet = 180d });
 
             var relatedTemplate = new DataTemplate();
-            var relatedTemplateLoader = new kb
+            var relatedTemplateLoader = new GalleryTemplateLoader
             {
                 parentValues = new object[] { relatedTemplate, relatedRepeater, contentLayout, mainGrid, scrollView, this },
                 root = this
@@ -213,7 +213,7 @@ namespace pelbeVo
             cardsGrid.SetBinding(GridView.ItemsSourceProperty, "Cards");
 
             var cardTemplate = new DataTemplate();
-            var cardTemplateLoader = new kc
+            var cardTemplateLoader = new CardTemplateLoader
             {
                 parentValues = new object[] { cardTemplate, cardsGrid, contentLayout, mainGrid, scrollView, this },
                 root = this
@@ -342,7 +342,7 @@ namespace pelbeVo
             commentsList.SetDynamicResource(VisualElement.BackgroundColorProperty, "BasePageColor");
 
             var commentTemplate = new DataTemplate();
-            var commentTemplateLoader = new kd
+            var commentTemplateLoader = new CommentTemplateLoader
             {
                 parentValues = new object[] { commentTemplate, commentsList, contentLayout, mainGrid, scrollView, this },
                 root = this

@@ -12,7 +12,7 @@ namespace pelbeVo
         ScrollViewScrollBehavior scroll;
         CachedImage img;
 
-        class kb
+        class GalleryTemplateLoader
         {
             public object[] parentValues;
             public ParallaxHeaderArticlePage root;
@@ -20,7 +20,7 @@ namespace pelbeVo
             public object LoadDataTemplate() => root.GalleryItemTemplate.CreateContent();
         }
 
-        class kc
+        class CardTemplateLoader
         {
             public object[] parentValues;
             public ParallaxHeaderArticlePage root;
@@ -28,7 +28,7 @@ namespace pelbeVo
             public object LoadDataTemplate() => root.CardItemTemplate.CreateContent();
         }
 
-        class kd
+        class CommentTemplateLoader
         {
             public object[] parentValues;
             public ParallaxHeaderArticlePage root;

@@ -9,7 +9,7 @@ namespace pelbeVo
 {
     public partial class ProductDetailPage : ContentPage
     {
-        private sealed partial class ly
+        private sealed partial class SeeMoreTemplateLoader
         {
             internal object LoadDataTemplate()
             {
@@ -94,13 +94,13 @@ namespace pelbeVo
             }
         }
 
-        private sealed class lz
+        private sealed class ColorItemTemplateLoader
         {
             internal object[] parentValues;
 
             internal ProductDetailPage root;
 
-            public lz()
+            public ColorItemTemplateLoader()
             {
             }
 
@@ -126,13 +126,13 @@ namespace pelbeVo
         }
 
 
-        private sealed class ma
+        private sealed class SelectedColorItemTemplateLoader
         {
             internal object[] parentValues;
 
             internal ProductDetailPage root;
 
-            public ma()
+            public SelectedColorItemTemplateLoader()
             {
             }
 
@@ -168,13 +168,13 @@ namespace pelbeVo
             }
         }
 
-        private sealed partial class mb
+        private sealed partial class HeartTemplateLoader
         {
             internal object[] parentValues;
 
             internal ProductDetailPage root;
 
-            public mb()
+            public HeartTemplateLoader()
             {
             }
         }

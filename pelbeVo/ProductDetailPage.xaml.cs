@@ -8,10 +8,10 @@ namespace pelbeVo
 		public ProductDetailPage(FlowProductData product)
 		{
 			InitializeComponent();
-			heart.ControlTemplate = new ControlTemplate(new mb { root = this }.LoadDataTemplate);
-			seeMore.ControlTemplate = new ControlTemplate(new ly().LoadDataTemplate);
-			colors.ItemTemplate = new DataTemplate(new lz().LoadDataTemplate);
-			colors.SelectedItemTemplate = new DataTemplate(new ma().LoadDataTemplate);
+			heart.ControlTemplate = new ControlTemplate(new HeartTemplateLoader { root = this }.LoadDataTemplate);
+			seeMore.ControlTemplate = new ControlTemplate(new SeeMoreTemplateLoader().LoadDataTemplate);
+			colors.ItemTemplate = new DataTemplate(new ColorItemTemplateLoader().LoadDataTemplate);
+			colors.SelectedItemTemplate = new DataTemplate(new SelectedColorItemTemplateLoader().LoadDataTemplate);
 			reviews.ItemTemplate = LoadReviewItemTemplate();
 			related.ItemTemplate = LoadProductCardItemTemplate();
 			BindingContext = product;
@@ -22,12 +22,12 @@ namespace pelbeVo
 			await Navigation.PushAsync(new OrderConfirmationPage((FlowProductData)BindingContext));
 		}
 
-		private sealed partial class ly
+		private sealed partial class SeeMoreTemplateLoader
 		{
 			internal object[] parentValues;
 		}
 
-		private sealed partial class mb
+		private sealed partial class HeartTemplateLoader
 		{
 			internal object LoadDataTemplate() => root.CreateCheckboxTemplateContent();
 		}

@@ -5,9 +5,9 @@ namespace pelbeVo
 {
     public partial class ShippingDetailPage : ContentPage
     {
-		private object LoadProgressCellTemplate() => new myDataTemplate().LoadDataTemplate();
+		private object LoadProgressCellTemplate() => new ProgressCellTemplateLoader().LoadDataTemplate();
 
-		private sealed class myDataTemplate
+		private sealed class ProgressCellTemplateLoader
 		{
 			internal object LoadDataTemplate()
 			{
