@@ -563,23 +563,23 @@ namespace pelbeVo
                     }
                 }
 
-                // The day count is (ToDate - FromDate).TotalDays, the gap between the two dates:
-                // 1st to 5th gives 4, and a single day gives 0. The "N/A" checks above ensure
-                // int.Parse runs only on a loaded balance for the matching type. A balance string
-                // that is not an integer throws and ends in the generic failure dialog.
-                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && ((ToDate - FromDate).TotalDays > int.Parse(AnnualBalance))) ||
-                    (LeaveType.ToLower() == "casual vacation" && ((ToDate - FromDate).TotalDays > int.Parse(CasualBalance))))
+                // The day count takes both dates as days off: 1st to 5th gives 5, and a single day
+                // gives 1. The "N/A" checks above ensure int.Parse runs only on a loaded balance
+                // for the matching type. A balance string that is not an integer throws and ends
+                // in the generic failure dialog.
+                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(AnnualBalance))) ||
+                    (LeaveType.ToLower() == "casual vacation" && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(CasualBalance))))
                 {
                     var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                     await PopupNavigation.Instance.PushAsync(dialog);
                     return;
                 }
 
-                // Instead leave may span at most one day by the same count: 1st to 2nd gives 1 and
-                // passes, while 1st to 3rd gives 2 and fails.
+                // Instead leave may span at most one day by the same count: a single day passes,
+                // while 1st to 2nd gives 2 and fails.
                 if (IsInsteadVacation)
                 {
-                    if ((ToDate - FromDate).TotalDays > 1)
+                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > 1)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The instead vacation must be for one day!" + Environment.NewLine + "يجب أن تكون الإجازة البدل ليوم واحد!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -614,7 +614,7 @@ namespace pelbeVo
                 }
 
                 // Any balance that is not an integer, including "N/A", counts as 0 here. With no
-                // loaded balance, a contract leave therefore passes only when the span is 0 days.
+                // loaded balance, a contract leave therefore never passes.
                 var annualDays = int.TryParse(AnnualBalance, out int annual) ? annual : 0;
                 var casualDays = int.TryParse(CasualBalance, out int casual) ? casual : 0;
 
@@ -622,7 +622,7 @@ namespace pelbeVo
                 {
                     // The request is rejected only when the span exceeds both balances; fitting
                     // either one is enough.
-                    if ((ToDate - FromDate).TotalDays > annualDays && (ToDate - FromDate).TotalDays > casualDays)
+                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > annualDays && (ToDate.Date - FromDate.Date).TotalDays + 1 > casualDays)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -672,11 +672,11 @@ namespace pelbeVo
                 // because annual is tried first.
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate - FromDate).TotalDays <= annualDays)
+                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= annualDays)
                     {
                         Request.LeaveType = "Annual Vacation";
                     }
-                    else if ((ToDate - FromDate).TotalDays <= casualDays)
+                    else if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= casualDays)
                     {
                         Request.LeaveType = "Casual Vacation";
                     }
@@ -798,8 +798,8 @@ namespace pelbeVo
                     }
                 }
 
-                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && ((ToDate - FromDate).TotalDays > int.Parse(AnnualBalance))) ||
-                    (LeaveType.ToLower() == "casual vacation" && ((ToDate - FromDate).TotalDays > int.Parse(CasualBalance))))
+                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(AnnualBalance))) ||
+                    (LeaveType.ToLower() == "casual vacation" && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(CasualBalance))))
                 {
                     var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                     await PopupNavigation.Instance.PushAsync(dialog);
@@ -808,7 +808,7 @@ namespace pelbeVo
 
                 if (IsInsteadVacation)
                 {
-                    if ((ToDate - FromDate).TotalDays > 1)
+                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > 1)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The instead vacation must be for one day!" + Environment.NewLine + "يجب أن تكون الإجازة البدل ليوم واحد!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -845,7 +845,7 @@ namespace pelbeVo
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate - FromDate).TotalDays > annualDays && (ToDate - FromDate).TotalDays > casualDays)
+                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > annualDays && (ToDate.Date - FromDate.Date).TotalDays + 1 > casualDays)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -884,11 +884,11 @@ namespace pelbeVo
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate - FromDate).TotalDays <= annualDays)
+                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= annualDays)
                     {
                         Request.LeaveType = "Annual Vacation";
                     }
-                    else if ((ToDate - FromDate).TotalDays <= casualDays)
+                    else if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= casualDays)
                     {
                         Request.LeaveType = "Casual Vacation";
                     }

@@ -200,10 +200,10 @@ public class Store
             return null;
         site = string.IsNullOrEmpty(site) ? e.Site : site;
         // The seed gives each balance's year relative to this year: -1, 0 or 1. An approved annual or casual vacation of that year
-        // takes its days from it, counted as the app counts them when it sends the request (ToDate - FromDate).
+        // takes its days from it, counted as the app counts them when it sends the request (both dates are days off).
         int Balance(int year, bool annual) => (Seed.Balances.FirstOrDefault(b => b.Employee == code && b.Year == year) is AzureBalances b ? (int)(annual ? b.AnnualBalance : b.CasualBalance) : 0)
             - (int)VM.Where(r => r.Employee == code && r.Type == "V" && r.Status == 1 && r.Year == DateTime.Today.Year + year && Eq(r.LeaveType, annual ? "Annual Vacation" : "Casual Vacation"))
-                .Sum(r => (r.ToDate - r.FromDate)?.TotalDays ?? 0);
+                .Sum(r => (r.ToDate - r.FromDate)?.TotalDays + 1 ?? 0);
         var y = 0;
         return new VacationModel
         {

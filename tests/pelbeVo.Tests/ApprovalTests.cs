@@ -185,7 +185,7 @@ namespace pelbeVo.Tests
             Host.Invoke(() =>
             {
                 form.SelectedVacation = form.VacationList.Single(v => v.Value == "Annual Vacation");
-                (form.FromDate, form.ToDate, form.Note, form.ReplacementEmployee) = (DateTime.Today, DateTime.Today.AddDays(3), note, "Hany Youssef");
+                (form.FromDate, form.ToDate, form.Note, form.ReplacementEmployee) = (DateTime.Today, DateTime.Today.AddDays(2), note, "Hany Youssef");
                 form.OnSubmitRequestCommand.Execute(null);
             });
             Assert.True(Host.WaitFor(() => Host.CurrentPage is SamplesListPage));

@@ -202,7 +202,7 @@ namespace pelbeVo.Tests
         }
 
         [Fact]
-        public async Task VacationWithoutTypeOrWithReversedDatesIsNotSent()
+        public async Task VacationWithoutTypeWithReversedDatesOrOverTheBalanceIsNotSent()
         {
             var page = Open<VacationRequestPage>(Omar, "PageTitleVacationRequest");
             var vm = (VacationRequestViewModel)page.BindingContext;
@@ -213,6 +213,9 @@ namespace pelbeVo.Tests
 
             Pick(page, 0, v => ((Values)v).Value == "Annual Vacation");
             Assert.StartsWith("The vacation start date must not be after its end date!", Submit(page));
+            // Both ends are days taken: the balance plus one day is too many.
+            Fill(page, note, DateTime.Today, DateTime.Today.AddDays(int.Parse(vm.AnnualBalance)));
+            Assert.StartsWith("You do not have enough balance for this vacation!", Submit(page));
             Assert.Same(page, Host.CurrentPage);
             Assert.DoesNotContain(await HrManger.DefaultManager.GetMyRequestAsync(), r => r.Notes == note);
         }
