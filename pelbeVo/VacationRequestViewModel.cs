@@ -219,6 +219,9 @@ namespace pelbeVo
             set { SetProperty(ref _toDate, value); }
         }
 
+        // The days off asked for: both dates count, so 1st to 5th gives 5 and a single day 1.
+        private double VacationDays => (ToDate.Date - FromDate.Date).TotalDays + 1;
+
         private DateTime _insteadDate;
         public DateTime InsteadDate
         {
@@ -563,12 +566,11 @@ namespace pelbeVo
                     }
                 }
 
-                // The day count takes both dates as days off: 1st to 5th gives 5, and a single day
-                // gives 1. The "N/A" checks above ensure int.Parse runs only on a loaded balance
-                // for the matching type. A balance string that is not an integer throws and ends
-                // in the generic failure dialog.
-                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(AnnualBalance))) ||
-                    (LeaveType.ToLower() == "casual vacation" && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(CasualBalance))))
+                // The "N/A" checks above ensure int.Parse runs only on a loaded balance for the
+                // matching type. A balance string that is not an integer throws and ends in the
+                // generic failure dialog.
+                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && (VacationDays > int.Parse(AnnualBalance))) ||
+                    (LeaveType.ToLower() == "casual vacation" && (VacationDays > int.Parse(CasualBalance))))
                 {
                     var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                     await PopupNavigation.Instance.PushAsync(dialog);
@@ -579,7 +581,7 @@ namespace pelbeVo
                 // while 1st to 2nd gives 2 and fails.
                 if (IsInsteadVacation)
                 {
-                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > 1)
+                    if (VacationDays > 1)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The instead vacation must be for one day!" + Environment.NewLine + "يجب أن تكون الإجازة البدل ليوم واحد!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -622,7 +624,7 @@ namespace pelbeVo
                 {
                     // The request is rejected only when the span exceeds both balances; fitting
                     // either one is enough.
-                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > annualDays && (ToDate.Date - FromDate.Date).TotalDays + 1 > casualDays)
+                    if (VacationDays > annualDays && VacationDays > casualDays)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -672,11 +674,11 @@ namespace pelbeVo
                 // because annual is tried first.
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= annualDays)
+                    if (VacationDays <= annualDays)
                     {
                         Request.LeaveType = "Annual Vacation";
                     }
-                    else if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= casualDays)
+                    else if (VacationDays <= casualDays)
                     {
                         Request.LeaveType = "Casual Vacation";
                     }
@@ -798,8 +800,8 @@ namespace pelbeVo
                     }
                 }
 
-                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(AnnualBalance))) ||
-                    (LeaveType.ToLower() == "casual vacation" && ((ToDate.Date - FromDate.Date).TotalDays + 1 > int.Parse(CasualBalance))))
+                if (((LeaveType.ToLower() == "annual vacation" || LeaveType.ToLower().Contains("summer")) && (VacationDays > int.Parse(AnnualBalance))) ||
+                    (LeaveType.ToLower() == "casual vacation" && (VacationDays > int.Parse(CasualBalance))))
                 {
                     var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                     await PopupNavigation.Instance.PushAsync(dialog);
@@ -808,7 +810,7 @@ namespace pelbeVo
 
                 if (IsInsteadVacation)
                 {
-                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > 1)
+                    if (VacationDays > 1)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "The instead vacation must be for one day!" + Environment.NewLine + "يجب أن تكون الإجازة البدل ليوم واحد!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -845,7 +847,7 @@ namespace pelbeVo
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 > annualDays && (ToDate.Date - FromDate.Date).TotalDays + 1 > casualDays)
+                    if (VacationDays > annualDays && VacationDays > casualDays)
                     {
                         var dialog = new SimpleDialogNoTitleInverse("pelbeVo", "You do not have enough balance for this vacation!" + Environment.NewLine + "ليس لديك رصيد كاف لهذه الأجازة!");
                         await PopupNavigation.Instance.PushAsync(dialog);
@@ -884,11 +886,11 @@ namespace pelbeVo
 
                 if (LeaveType.ToLower().Contains("contract"))
                 {
-                    if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= annualDays)
+                    if (VacationDays <= annualDays)
                     {
                         Request.LeaveType = "Annual Vacation";
                     }
-                    else if ((ToDate.Date - FromDate.Date).TotalDays + 1 <= casualDays)
+                    else if (VacationDays <= casualDays)
                     {
                         Request.LeaveType = "Casual Vacation";
                     }
